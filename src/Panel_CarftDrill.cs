@@ -1,0 +1,43 @@
+using UnityEngine;
+using System.Collections;
+
+public class Panel_CarftDrill : MonoBehaviour {
+	System.Collections.ArrayList list_frame = new System.Collections.ArrayList();
+	
+	
+	public GameObject prefab_frame_CarftDrill;
+	
+	public UIGrid Grid_CraftDrill;
+
+	public UIWidget Contaner;
+
+	public Panel_Drill parent;
+
+	// Use this for initialization
+	void Start () {
+		
+		// Id 0 is skipped, so size minus one rows are created.
+		for(int i=1; i<(int)ENUM.DrillId.size; ++i){
+			GameObject tmpFanFrame = NGUITools.AddChild(Grid_CraftDrill.gameObject, prefab_frame_CarftDrill);
+			tmpFanFrame.GetComponent<Frame_CraftDrill>().setFrame(
+				ShopOfDrill.getInstance().getDrillPurchaseState((ENUM.DrillId)i), 
+				(ENUM.DrillId)i, parent);
+			list_frame.Add(tmpFanFrame);
+		}
+		
+		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
+		Contaner.height = (int)((float)Grid_CraftDrill.cellHeight * (float)((int)ENUM.DrillId.size-1));
+		Grid_CraftDrill.Reposition();
+		
+	}
+	
+	public void Async(){
+		for(int i=0; i< list_frame.Count; ++i){
+			
+			GameObject tmpFanFrame = (GameObject)list_frame[i];
+			tmpFanFrame.GetComponent<Frame_CraftDrill>().Async();
+			
+		}
+	}
+	
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Lists every engine as a craft row and refreshes them together.
+/// </summary>
+public class Panel_CarftEngine : MonoBehaviour {
+	System.Collections.ArrayList list_frame = new System.Collections.ArrayList();
+	
+	
+	public GameObject prefab_frame_CarftEngine;
+	
+	public UIGrid Grid_CraftEngine;
+
+	public UIWidget Contaner;
+	
+	public Panel_Drill parent;
+
+	// Use this for initialization
+	void Start () {
+		
+		// Id 0 is skipped, so size minus one rows are created.
+		for(int i=1; i<(int)ENUM.EngineId.size; ++i){
+			GameObject tmpFanFrame = NGUITools.AddChild(Grid_CraftEngine.gameObject, prefab_frame_CarftEngine);
+			tmpFanFrame.GetComponent<Frame_CraftEngine>().setFrame(
+				ShopOfDrill.getInstance().getEnginePurchaseState((ENUM.EngineId)i), 
+				(ENUM.EngineId)i, parent);
+			list_frame.Add(tmpFanFrame);
+		}
+
+		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
+		Contaner.height = (int)((float)Grid_CraftEngine.cellHeight * (float)((int)ENUM.EngineId.size-1));
+		Grid_CraftEngine.Reposition();
+		
+	}
+	
+	public void Async(){
+		for(int i=0; i< list_frame.Count; ++i){
+			
+			GameObject tmpFanFrame = (GameObject)list_frame[i];
+			tmpFanFrame.GetComponent<Frame_CraftEngine>().Async();
+			
+		}
+	}
+	
+}
