@@ -627,6 +627,7 @@ public class ControllCenter:MonoBehaviour
 				if(questState[37]==StateofQuest.no)
 			{
 				questState[37]=StateofQuest.complate;
+				q_obj_dragonbals_ufos[6].SetActive(true);
 				ui.acync(37);
 				
 			}

@@ -91,7 +91,7 @@ public class Frame_CraftCargo : MonoBehaviour {
 		// at most four slots exist, so a recipe with more than four nonzero minerals would index
 		// past the arrays.
 		int counter = 0;
-		for (int i = 1 ; i < (int)ENUM.MineralId.Max ; i++) {
+		for (int i = 1 ; i < (int)ENUM.MineralId.Last ; i++) {
 			if(ShopOfCargo.TABLE_CRAFT[(int) (id), i] != 0 )
 			{	
 				sprite_mineral[counter].spriteName = ((ENUM.MineralId) i).ToString() ;

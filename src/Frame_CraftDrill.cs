@@ -76,7 +76,7 @@ public class Frame_CraftDrill : MonoBehaviour {
 		
 		
 		int counter = 0;
-		for (int i = 1 ; i < (int)ENUM.MineralId.Max ; i++) {
+		for (int i = 1 ; i < (int)ENUM.MineralId.Last ; i++) {
 			if(ShopOfDrill.TABLE_CRAFT_DRILL[(int) (id), i] != 0 )
 			{	
 				sprite_mineral[counter].spriteName = ((ENUM.MineralId) i).ToString() ;

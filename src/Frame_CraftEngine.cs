@@ -72,7 +72,7 @@ public class Frame_CraftEngine : MonoBehaviour {
 		
 		
 		int counter = 0;
-		for (int i = 1 ; i < (int)ENUM.MineralId.Max ; i++) {
+		for (int i = 1 ; i < (int)ENUM.MineralId.Last ; i++) {
 			if(ShopOfDrill.TABLE_CRAFT_ENGINE[(int) (id), i] != 0 )
 			{	
 				// Slots are reactivated before use, so a slot hidden earlier can show again when

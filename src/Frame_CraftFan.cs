@@ -80,7 +80,7 @@ public class Frame_CraftFan : MonoBehaviour {
 		int index = 0;
 		// Mineral index 0 is skipped; only minerals with a nonzero recipe amount fill the slots,
 		// packed from slot 0 upward.
-		for(int i=1; i<(int)ENUM.MineralId.size; ++i){
+		for(int i=1; i<(int)ENUM.MineralId.Last; ++i){
 			if(ShopOfDrill.TABLE_CRAFT_FAN[(int)id,i]!=0){
 				sprite_mineral[index].spriteName = ((ENUM.MineralId)i).ToString();
 				lable_MineralNeeded[index].text = ShopOfDrill.TABLE_CRAFT_FAN[(int)id,i].ToString();
@@ -113,15 +113,15 @@ public class Frame_CraftFan : MonoBehaviour {
 
 
 	/// <summary>
-	/// Themed fans at or after SwordFan_RainDrop can only be equipped as a full set of drill,
+	/// Themed fans at or after SwordFan_swear can only be equipped as a full set of drill,
 	/// engine and fan sharing the same suffix.
 	/// </summary>
 	public void eauipDrill(){
 
 		
-		if(id >= ENUM.FanId.SwordFan_RainDrop){
-			// The theme is the text after the first underscore, so SwordFan_RainDrop maps to
-			// SwordDrill_RainDrop and SwordEngine_RainDrop. Enum.Parse throws if a matching drill
+		if(id >= ENUM.FanId.SwordFan_swear){
+			// The theme is the text after the first underscore, so SwordFan_swear maps to
+			// SwordDrill_swear and SwordEngine_swear. Enum.Parse throws if a matching drill
 			// or engine name does not exist.
 			string[] tmps = id.ToString().Split('_');
 			string name = tmps[1];
@@ -164,15 +164,15 @@ public class Frame_CraftFan : MonoBehaviour {
 			ENUM.EngineId engineIdTmp = Drill.getInstance().getCurEngineId();
 			ENUM.DrillId drillIdTmp = Drill.getInstance().getCurDrillId();
 			
-			if(fanIdTmp >= ENUM.FanId.SwordFan_RainDrop){
+			if(fanIdTmp >= ENUM.FanId.SwordFan_swear){
 				Drill.getInstance().equipFan(ENUM.FanId.BasicFan);
 			}
 			
-			if(engineIdTmp >= ENUM.EngineId.SwordEngine_RainDrop){
+			if(engineIdTmp >= ENUM.EngineId.SwordEngine_swear){
 				Drill.getInstance().equipEngine(ENUM.EngineId.BasicEngine);
 			}
 			
-			if(drillIdTmp >= ENUM.DrillId.SwordDrill_RainDrop){
+			if(drillIdTmp >= ENUM.DrillId.SwordDrill_swear){
 				Drill.getInstance().equipDrill(ENUM.DrillId.BasicDrill);
 			}
 		}

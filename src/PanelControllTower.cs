@@ -108,8 +108,10 @@ public class PanelControllTower : MonoBehaviour {
 	
 	public void acync(int questNum)
 	{
-		// questNum is an index into uis, not the quest number held by each entry.
-		uis[questNum].Async();
+		// questNum is the quest number (1 to 40); the matching row is found by its own questNum.
+		for(int i = 0 ; i < uis.Length ;i++)
+			if(uis[i].questNum == questNum)
+				uis[i].Async();
 	}
 	
 }

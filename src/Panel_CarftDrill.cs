@@ -17,7 +17,7 @@ public class Panel_CarftDrill : MonoBehaviour {
 	void Start () {
 		
 		// Id 0 is skipped, so size minus one rows are created.
-		for(int i=1; i<(int)ENUM.DrillId.size; ++i){
+		for(int i=1; i<(int)ENUM.DrillId.Last; ++i){
 			GameObject tmpFanFrame = NGUITools.AddChild(Grid_CraftDrill.gameObject, prefab_frame_CarftDrill);
 			tmpFanFrame.GetComponent<Frame_CraftDrill>().setFrame(
 				ShopOfDrill.getInstance().getDrillPurchaseState((ENUM.DrillId)i), 
@@ -26,7 +26,7 @@ public class Panel_CarftDrill : MonoBehaviour {
 		}
 		
 		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
-		Contaner.height = (int)((float)Grid_CraftDrill.cellHeight * (float)((int)ENUM.DrillId.size-1));
+		Contaner.height = (int)((float)Grid_CraftDrill.cellHeight * (float)((int)ENUM.DrillId.Last-1));
 		Grid_CraftDrill.Reposition();
 		
 	}

@@ -20,7 +20,7 @@ public class Panel_CarftEngine : MonoBehaviour {
 	void Start () {
 		
 		// Id 0 is skipped, so size minus one rows are created.
-		for(int i=1; i<(int)ENUM.EngineId.size; ++i){
+		for(int i=1; i<(int)ENUM.EngineId.Last; ++i){
 			GameObject tmpFanFrame = NGUITools.AddChild(Grid_CraftEngine.gameObject, prefab_frame_CarftEngine);
 			tmpFanFrame.GetComponent<Frame_CraftEngine>().setFrame(
 				ShopOfDrill.getInstance().getEnginePurchaseState((ENUM.EngineId)i), 
@@ -29,7 +29,7 @@ public class Panel_CarftEngine : MonoBehaviour {
 		}
 
 		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
-		Contaner.height = (int)((float)Grid_CraftEngine.cellHeight * (float)((int)ENUM.EngineId.size-1));
+		Contaner.height = (int)((float)Grid_CraftEngine.cellHeight * (float)((int)ENUM.EngineId.Last-1));
 		Grid_CraftEngine.Reposition();
 		
 	}

@@ -16,7 +16,7 @@ public class Panel_CargoCraft : MonoBehaviour {
 	
 	void Start () 
 	{
-		for( int i = 1 ; i < (int)ENUM.CargoId.Max ; i++)
+		for( int i = 1 ; i < (int)ENUM.CargoId.Last ; i++)
 		{
 			GameObject frame = NGUITools.AddChild(Grid_CraftCargo.gameObject, prefab_Frame_CraftCargo);
 				
@@ -26,7 +26,7 @@ public class Panel_CargoCraft : MonoBehaviour {
 		}
 		
 		// Container height fits every row, e.g. 5 cargo rows at cellHeight 100 gives 500.
-		Contaner.height  = (int)(Grid_CraftCargo.cellHeight* (int)( ENUM.CargoId.Max -1)) ;
+		Contaner.height  = (int)(Grid_CraftCargo.cellHeight* (int)( ENUM.CargoId.Last -1)) ;
 		Grid_CraftCargo.Reposition ();
 	}
 	

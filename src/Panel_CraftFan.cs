@@ -22,7 +22,7 @@ public class Panel_CraftFan : MonoBehaviour {
 	void Start () {
 
 		// Id 0 is skipped, so size minus one rows are created.
-		for(int i=1; i<(int)ENUM.FanId.size; ++i){
+		for(int i=1; i<(int)ENUM.FanId.Last; ++i){
 			GameObject tmpFanFrame = NGUITools.AddChild(Grid_CraftFan.gameObject, prefab_frame_CarftFan);
 			tmpFanFrame.GetComponent<Frame_CraftFan>().setFrame(
 				ShopOfDrill.getInstance().getFanPurchaseState((ENUM.FanId)i), 
@@ -31,7 +31,7 @@ public class Panel_CraftFan : MonoBehaviour {
 		}
 
 		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
-		Contaner.height = (int)((float)Grid_CraftFan.cellHeight * (float)((int)ENUM.FanId.size-1));
+		Contaner.height = (int)((float)Grid_CraftFan.cellHeight * (float)((int)ENUM.FanId.Last-1));
 		Grid_CraftFan.Reposition();
 
 		// Toggling the object off and on makes it re-run its enable handling after the rows have

@@ -16,7 +16,7 @@ public class Panel_mineralSell : MonoBehaviour {
 	
 	void Start () 
 	{
-		for( int i = 1 ; i < (int)ENUM.MineralId.Max ; i++)
+		for( int i = 1 ; i < (int)ENUM.MineralId.Last ; i++)
 		{
 			GameObject frame = NGUITools.AddChild(Grid_Mineral.gameObject, prefab_Frame_Mineral);
 				
@@ -28,7 +28,7 @@ public class Panel_mineralSell : MonoBehaviour {
 			
 		}
 		
-		Contaner.height  = (int)(Grid_Mineral.cellHeight* (int)(ENUM.MineralId.Max-1)) ;
+		Contaner.height  = (int)(Grid_Mineral.cellHeight* (int)(ENUM.MineralId.Last-1)) ;
 		Grid_Mineral.Reposition();
 		Grid_Section.Reposition();
 		

@@ -19,29 +19,29 @@ public class UFOShop : MonoBehaviour {
 
 	#region 테이블
 	private void init_table() {
-		table [(int)ENUM.UFO_Stuff.Infighter, (int)order.level] = 0;
-		table [(int)ENUM.UFO_Stuff.Infighter, (int)order.initcost] = 100;
-		table [(int)ENUM.UFO_Stuff.Infighter, (int)order.increasecost] = 50;
-		table [(int)ENUM.UFO_Stuff.Infighter, (int)order.initpower] = 1.2F;
-		table [(int)ENUM.UFO_Stuff.Infighter, (int)order.increasepower] = 0.5F;
+		table [(int)ENUM.UFO_Stuff.Amplifier, (int)order.level] = 0;
+		table [(int)ENUM.UFO_Stuff.Amplifier, (int)order.initcost] = 100;
+		table [(int)ENUM.UFO_Stuff.Amplifier, (int)order.increasecost] = 50;
+		table [(int)ENUM.UFO_Stuff.Amplifier, (int)order.initpower] = 1.2F;
+		table [(int)ENUM.UFO_Stuff.Amplifier, (int)order.increasepower] = 0.5F;
 		// max is the highest level reachable. upgrade_Stuff refuses any upgrade at or above it.
-		table [(int)ENUM.UFO_Stuff.Infighter, (int)order.max] = 300;
+		table [(int)ENUM.UFO_Stuff.Amplifier, (int)order.max] = 300;
 		
 		
-		table [(int)ENUM.UFO_Stuff.Salvationpod, (int)order.level] = 0;
-		table [(int)ENUM.UFO_Stuff.Salvationpod, (int)order.initcost] = 2500;
-		table [(int)ENUM.UFO_Stuff.Salvationpod, (int)order.increasecost] = 0;
-		table [(int)ENUM.UFO_Stuff.Salvationpod, (int)order.initpower] = 0;
-		table [(int)ENUM.UFO_Stuff.Salvationpod, (int)order.increasepower] = 0F;
-		table [(int)ENUM.UFO_Stuff.Salvationpod, (int)order.max] = 300;
+		table [(int)ENUM.UFO_Stuff.MineralChanger, (int)order.level] = 0;
+		table [(int)ENUM.UFO_Stuff.MineralChanger, (int)order.initcost] = 2500;
+		table [(int)ENUM.UFO_Stuff.MineralChanger, (int)order.increasecost] = 0;
+		table [(int)ENUM.UFO_Stuff.MineralChanger, (int)order.initpower] = 0;
+		table [(int)ENUM.UFO_Stuff.MineralChanger, (int)order.increasepower] = 0F;
+		table [(int)ENUM.UFO_Stuff.MineralChanger, (int)order.max] = 300;
 		
 		
-		table [(int)ENUM.UFO_Stuff.Solarpackage, (int)order.level] = 0;
-		table [(int)ENUM.UFO_Stuff.Solarpackage, (int)order.initcost] = 10000;
-		table [(int)ENUM.UFO_Stuff.Solarpackage, (int)order.increasecost] = 0;
-		table [(int)ENUM.UFO_Stuff.Solarpackage, (int)order.initpower] = 0;
-		table [(int)ENUM.UFO_Stuff.Solarpackage, (int)order.increasepower] = 0f;
-		table [(int)ENUM.UFO_Stuff.Solarpackage, (int)order.max] = 300;
+		table [(int)ENUM.UFO_Stuff.ChestDetector, (int)order.level] = 0;
+		table [(int)ENUM.UFO_Stuff.ChestDetector, (int)order.initcost] = 10000;
+		table [(int)ENUM.UFO_Stuff.ChestDetector, (int)order.increasecost] = 0;
+		table [(int)ENUM.UFO_Stuff.ChestDetector, (int)order.initpower] = 0;
+		table [(int)ENUM.UFO_Stuff.ChestDetector, (int)order.increasepower] = 0f;
+		table [(int)ENUM.UFO_Stuff.ChestDetector, (int)order.max] = 300;
 		
 		
 		table [(int)ENUM.UFO_Stuff.Timemachine, (int)order.level] = 0;
@@ -52,36 +52,36 @@ public class UFOShop : MonoBehaviour {
 		table [(int)ENUM.UFO_Stuff.Timemachine, (int)order.max] = 95;
 		
 		
-		table [(int)ENUM.UFO_Stuff.Powerstealor, (int)order.level] = 0;
-		table [(int)ENUM.UFO_Stuff.Powerstealor, (int)order.initcost] = 6000;
-		table [(int)ENUM.UFO_Stuff.Powerstealor, (int)order.increasecost] = 500;
-		table [(int)ENUM.UFO_Stuff.Powerstealor, (int)order.initpower] = 0.8F;
-		table [(int)ENUM.UFO_Stuff.Powerstealor, (int)order.increasepower] = 1F;
-		table [(int)ENUM.UFO_Stuff.Powerstealor, (int)order.max] = 10;
+		table [(int)ENUM.UFO_Stuff.MoneyCollector, (int)order.level] = 0;
+		table [(int)ENUM.UFO_Stuff.MoneyCollector, (int)order.initcost] = 6000;
+		table [(int)ENUM.UFO_Stuff.MoneyCollector, (int)order.increasecost] = 500;
+		table [(int)ENUM.UFO_Stuff.MoneyCollector, (int)order.initpower] = 0.8F;
+		table [(int)ENUM.UFO_Stuff.MoneyCollector, (int)order.increasepower] = 1F;
+		table [(int)ENUM.UFO_Stuff.MoneyCollector, (int)order.max] = 10;
 		
 		
-		table [(int)ENUM.UFO_Stuff.HelpMe, (int)order.level] = 0;
-		table [(int)ENUM.UFO_Stuff.HelpMe, (int)order.initcost] = 3000;
-		table [(int)ENUM.UFO_Stuff.HelpMe, (int)order.increasecost] = 3000;
-		table [(int)ENUM.UFO_Stuff.HelpMe, (int)order.initpower] = 0.1F;
-		table [(int)ENUM.UFO_Stuff.HelpMe, (int)order.increasepower] = 0.3f;
-		table [(int)ENUM.UFO_Stuff.HelpMe, (int)order.max] = 4;
+		table [(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary, (int)order.level] = 0;
+		table [(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary, (int)order.initcost] = 3000;
+		table [(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary, (int)order.increasecost] = 3000;
+		table [(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary, (int)order.initpower] = 0.1F;
+		table [(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary, (int)order.increasepower] = 0.3f;
+		table [(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary, (int)order.max] = 4;
 		
 		
-		table [(int)ENUM.UFO_Stuff.Tools, (int)order.level] = 0;
-		table [(int)ENUM.UFO_Stuff.Tools, (int)order.initcost] = 5000;
-		table [(int)ENUM.UFO_Stuff.Tools, (int)order.increasecost] = 5000;
-		table [(int)ENUM.UFO_Stuff.Tools, (int)order.initpower] = 2;
-		table [(int)ENUM.UFO_Stuff.Tools, (int)order.increasepower] = 1;
-		table [(int)ENUM.UFO_Stuff.Tools, (int)order.max] = 10;
+		table [(int)ENUM.UFO_Stuff.TradeLicense, (int)order.level] = 0;
+		table [(int)ENUM.UFO_Stuff.TradeLicense, (int)order.initcost] = 5000;
+		table [(int)ENUM.UFO_Stuff.TradeLicense, (int)order.increasecost] = 5000;
+		table [(int)ENUM.UFO_Stuff.TradeLicense, (int)order.initpower] = 2;
+		table [(int)ENUM.UFO_Stuff.TradeLicense, (int)order.increasepower] = 1;
+		table [(int)ENUM.UFO_Stuff.TradeLicense, (int)order.max] = 10;
 		
 		
-		table [(int)ENUM.UFO_Stuff.Loader, (int)order.level] = 0;
-		table [(int)ENUM.UFO_Stuff.Loader, (int)order.initcost] = 16000;
-		table [(int)ENUM.UFO_Stuff.Loader, (int)order.increasecost] = 0;
-		table [(int)ENUM.UFO_Stuff.Loader, (int)order.initpower] = 0;
-		table [(int)ENUM.UFO_Stuff.Loader, (int)order.increasepower] = 0;
-		table [(int)ENUM.UFO_Stuff.Loader, (int)order.max] = 1;
+		table [(int)ENUM.UFO_Stuff.ArtificialIntelligence, (int)order.level] = 0;
+		table [(int)ENUM.UFO_Stuff.ArtificialIntelligence, (int)order.initcost] = 16000;
+		table [(int)ENUM.UFO_Stuff.ArtificialIntelligence, (int)order.increasecost] = 0;
+		table [(int)ENUM.UFO_Stuff.ArtificialIntelligence, (int)order.initpower] = 0;
+		table [(int)ENUM.UFO_Stuff.ArtificialIntelligence, (int)order.increasepower] = 0;
+		table [(int)ENUM.UFO_Stuff.ArtificialIntelligence, (int)order.max] = 1;
 	}
 	#endregion
 	

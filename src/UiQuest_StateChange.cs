@@ -24,7 +24,7 @@ public class UiQuest_StateChange : MonoBehaviour
 	
 	public void Async()
 	{
-		if(ControllCenter.getInstance().getQuestState(questNum) == ControllCenter.StateofQuest.@lock)
+		if(ControllCenter.getInstance().getQuestState(questNum) == ControllCenter.StateofQuest.no)
 		{
 			btn_Reward.isEnabled = false;
 			sprite_complate.SetActive(false);

@@ -11,6 +11,7 @@ public class gameTest : MonoBehaviour
 	// Use this for initialization
 	private void Start ()
 	{
+		StartCoroutine ("startTest");
 	}
     
 	// Update is called once per frame

@@ -12,6 +12,8 @@ public class managerOF_ADs : Singleton<managerOF_ADs>
 	private	string	androidGameId;
 	[SerializeField]
 	private	bool	enableTestMode;
+	[SerializeField]
+	private	string	connectionCheckUrl = "http://google.com";
 
 	public	string	zoneId = "sss";
 
@@ -26,7 +28,7 @@ public class managerOF_ADs : Singleton<managerOF_ADs>
 	/// </summary>
 	private IEnumerator checkInternetConnection ()
 	{
-		WWW www = new WWW ("http://google.com");
+		WWW www = new WWW (connectionCheckUrl);
 		yield return www;
 		// Any error counts as offline, and isReadyToPlayAds then returns false.
 		if (www.error != null) {

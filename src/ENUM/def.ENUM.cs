@@ -152,17 +152,17 @@ namespace ENUM
 	public enum CargoId
 	{
 		none = 0,
-		BasicCargo,
-		CargoBay1,
-		CargoBay2,
-		CargoBay3,
-		DecentCargo,
-		LargeCargo,
-		HugeCargo,
-		GiantCargo,
-		EnormousCargo,
-		FatCargo,
-		KingCargo,
+		BOX_SMALL,
+		BOX_BASIC,
+		BOX_LARGE,
+		BOX_PRO,
+		BOX_ADVANCED,
+		BOX_MEGA,
+		BOX_EXTREME,
+		BOX_TERERA,
+		BOX_PETA,
+		BOX_EXA,
+		BOX_ZETTA,
 		Last
 	}
 	public enum StateOfPurchase
