@@ -37,7 +37,7 @@ public class Host
 				using (var client = web.AcceptTcpClient())
 				{
 					var stream = client.GetStream();
-					stream.Read(new byte[4096], 0, 4096);
+					stream.ReadAtLeast(new byte[4096], 1, false);
 					byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nok");
 					stream.Write(answer, 0, answer.Length);
 				}
@@ -73,8 +73,8 @@ public class Host
 		switch (w[0])
 		{
 			case "run": Run(float.Parse(w[1])); break;
-			case "tap": Tap(Resolve(w[1])); break;
-			case "press": Press(Resolve(w[1]), w.Length > 2 ? w[2] : null, w.Length > 3 ? w[3] : null); break;
+			case "tap": Tap(Resolve(w[1])); Engine.Step(STEP); break;
+			case "press": Press(Resolve(w[1]), w.Length > 2 ? w[2] : null, w.Length > 3 ? w[3] : null); Engine.Step(STEP); break;
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Step(STEP); break;
 			case "drag": Drag(float.Parse(w[1])); break;
 			case "load": Application.LoadLevel(w[1]); Engine.Step(STEP); break;
