@@ -12,16 +12,18 @@ public class Host
 {
 	public const float STEP = 0.05f;
 	static TcpListener web;
+	static string answerUrl;
 	public readonly StringBuilder output = new StringBuilder();
 
-	public Host(string prefsPath)
+	public Host(string prefsPath, string checkUrl = null)
 	{
-		Debug.quiet = true;
 		StartWebAnswer();
+		SceneBuilder.connectionCheckUrl = checkUrl ?? answerUrl;
 		PlayerPrefs.path = prefsPath;
 		Engine.quitRequested = false;
 		Engine.sceneLoader = name => { SceneBuilder.Build(name); Print("scene " + name + " loaded"); };
 		SceneBuilder.Build("game");
+		Engine.Step(STEP);
 	}
 
 	/// <summary>Answers the game's connection check on this machine, as the outside address would.</summary>
@@ -30,7 +32,7 @@ public class Host
 		if (web != null) return;
 		web = new TcpListener(IPAddress.Loopback, 0);
 		web.Start();
-		SceneBuilder.connectionCheckUrl = "http://127.0.0.1:" + ((IPEndPoint)web.LocalEndpoint).Port + "/";
+		answerUrl = "http://127.0.0.1:" + ((IPEndPoint)web.LocalEndpoint).Port + "/";
 		new System.Threading.Thread(() =>
 		{
 			while (true)
@@ -56,7 +58,7 @@ public class Host
 	{
 		string[] parts = path.Split('/');
 		var all = Engine.Objects();
-		GameObject go = all.FirstOrDefault(o => o.name == parts[0] && o.activeInHierarchy) ?? all.FirstOrDefault(o => o.name == parts[0]);
+		GameObject go = all.Where(o => o.name == parts[0]).OrderBy(o => o.activeInHierarchy ? 0 : 1).ThenBy(Depth).FirstOrDefault();
 		for (int i = 1; i < parts.Length && go != null; i++)
 		{
 			Transform child = int.TryParse(parts[i], out int n) ? (n < go.transform.childCount ? go.transform.GetChild(n) : null) : go.transform.Find(parts[i]);
@@ -65,6 +67,8 @@ public class Host
 		if (go == null) throw new ArgumentException("no object " + path);
 		return go;
 	}
+
+	static int Depth(GameObject go) { return go.transform.parent == null ? 0 : 1 + Depth(go.transform.parent.gameObject); }
 
 	public void Execute(string line)
 	{
@@ -77,7 +81,7 @@ public class Host
 			case "press": Press(Resolve(w[1]), w.Length > 2 ? w[2] : null, w.Length > 3 ? w[3] : null); Engine.Step(STEP); break;
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Step(STEP); break;
 			case "drag": Drag(float.Parse(w[1])); break;
-			case "load": Application.LoadLevel(w[1]); Engine.Step(STEP); break;
+			case "load": Application.LoadLevel(w[1]); Engine.Step(STEP); Engine.Step(STEP); break;
 			case "show": Show(Resolve(w[1]), ""); break;
 			case "status": Status(); break;
 			case "quit": Application.Quit(); break;

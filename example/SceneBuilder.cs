@@ -7,7 +7,7 @@ using UnityEngine;
 public static class SceneBuilder
 {
 	/// <summary>Where managerOF_ADs checks the connection (the host answers there).</summary>
-	public static string connectionCheckUrl = "http://127.0.0.1:8765/";
+	public static string connectionCheckUrl;
 
 	public static void Build(string scene)
 	{
@@ -189,6 +189,7 @@ public static class SceneBuilder
 		var minerRow = Obj("Frame_Miner").AddComponent<Frame_Miner>();
 		minerRow.prefab_star = star;
 		hire.prefab_frame_CarftDrill = Engine.MarkPrefab(AutoWire(minerRow).gameObject);
+		minerRow.panel_use.SetActive(false);
 		hire.parent = panelMiner;
 		hire.present_startMiner = ENUM.MinerId.BasicMiner;
 		hire.present_lastMiner = ENUM.MinerId.Demon;
@@ -330,9 +331,9 @@ public static class SceneBuilder
 			{
 				var row = Obj("quest" + (t * 10 + q), tab).AddComponent<UiQuest_StateChange>();
 				row.questNum = t * 10 + q;
-				AutoWire(row);
 				row.btn_Reward = Add<UIButton>("btn_Reward", row.gameObject);
 				row.btn_Reward.onClick.Add(new EventDelegate(row, "reward"));
+				AutoWire(row);
 				tower.uis[row.questNum - 1] = row;
 			}
 		}

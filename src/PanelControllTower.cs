@@ -20,6 +20,8 @@ public class PanelControllTower : MonoBehaviour {
 		closesub();
 		panel_qq1.SetActive(true);
 		q2_lock.SetActive(false);
+		q3_lock.SetActive(false);
+		q4_lock.SetActive(false);
 	}
 	
 	public void open_qq2()

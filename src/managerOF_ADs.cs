@@ -23,7 +23,7 @@ public class managerOF_ADs : Singleton<managerOF_ADs>
     
 
 	/// <summary>
-	/// Sends a request to google.com and then starts itself again, so the connection is checked
+	/// Sends a request to connectionCheckUrl and then starts itself again, so the connection is checked
 	/// over and over.
 	/// </summary>
 	private IEnumerator checkInternetConnection ()

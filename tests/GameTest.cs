@@ -11,7 +11,7 @@ public abstract class GameTest : IDisposable
 	protected readonly string prefs = Path.Combine(Path.GetTempPath(), "drill-test-" + Guid.NewGuid() + ".json");
 	protected Host host;
 
-	protected GameTest() { host = new Host(prefs); }
+	protected GameTest() { Debug.quiet = true; host = new Host(prefs); }
 
 	protected void Run(float seconds) { host.Run(seconds); }
 	protected void Do(string command) { host.Execute(command); }

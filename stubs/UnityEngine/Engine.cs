@@ -153,7 +153,7 @@ namespace UnityEngine
 			if (co.lastFrame >= frame) return false;
 			switch (co.waitFor)
 			{
-				case WaitForSeconds _: return Time.time >= co.resumeAt;
+				case WaitForSeconds _: return Time.time >= co.resumeAt - 0.001f;
 				case WWW w: return w.isDone;
 				case Coroutine inner: return inner.done;
 				default: return true;
