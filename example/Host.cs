@@ -127,7 +127,7 @@ public class Host
 		var label = go.GetComponent<UILabel>();
 		var mesh = go.GetComponent<TextMesh>();
 		string text = label != null ? label.text : mesh != null ? mesh.text : null;
-		Print(indent + go.name + (text != null ? ": " + text : ""));
+		Print(indent + go.name + (text != null ? ": " + text : "") + (go.activeInHierarchy ? "" : " (hidden)"));
 		foreach (Transform child in go.transform)
 			if (child.gameObject.activeSelf) Show(child.gameObject, indent + "  ");
 	}

@@ -131,34 +131,24 @@ public class ShopOfDrill : MonoBehaviour {
 	/// As ShopOfCargo.unLock: the state changes and is saved only after moneyDecrease succeeds.
 	/// </summary>
 	public bool unLockDrill(ENUM.DrillId id, Cargo cargo) {
-		if(!cargo.moneyDecrease(TABLE_DRILLUNLOCKCOST[(int)id])) {
-			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
-			return false;
-		}
-		SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.money);
-		Drill_PurchaseState[(int)id] = ENUM.StateOfPurchase.Unlock;
-		FileManager.getInstance().save();
-		return true;
+		return unLock(TABLE_DRILLUNLOCKCOST, (int)id, Drill_PurchaseState, cargo);
 	}
 
 	public bool unLockEngine(ENUM.EngineId id, Cargo cargo) {
-		if(!cargo.moneyDecrease(TABLE_ENGINEUNLOCKCOST[(int)id])) {
-			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
-			return false;
-		}
-		SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.money);
-		Engine_PurchaseState[(int)id] = ENUM.StateOfPurchase.Unlock;
-		FileManager.getInstance().save();
-		return true;
+		return unLock(TABLE_ENGINEUNLOCKCOST, (int)id, Engine_PurchaseState, cargo);
 	}
 
 	public bool unLockFan(ENUM.FanId id, Cargo cargo) {
-		if(!cargo.moneyDecrease(TABLE_FANUNLOCKCOST[(int)id])) {
+		return unLock(TABLE_FANUNLOCKCOST, (int)id, Fan_PurchaseState, cargo);
+	}
+
+	bool unLock(ulong[] cost, int id, ENUM.StateOfPurchase[] state, Cargo cargo) {
+		if(!cargo.moneyDecrease(cost[id])) {
 			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 			return false;
 		}
 		SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.money);
-		Fan_PurchaseState[(int)id] = ENUM.StateOfPurchase.Unlock;
+		state[id] = ENUM.StateOfPurchase.Unlock;
 		FileManager.getInstance().save();
 		return true;
 	}

@@ -133,7 +133,7 @@ public class UFOShop : MonoBehaviour {
 	 */
 	public float getPower(ENUM.UFO_Stuff stuff) {
 		// Levels 0 and 1 both give initpower, and each level from 2 on adds increasepower.
-		// Infighter at level 3: 1.2 + 2 × 0.5 = 2.2.
+		// Amplifier at level 3: 1.2 + 2 × 0.5 = 2.2.
 		if (table [(int)stuff, (int)order.level] == 0)
 			return table [(int)stuff, (int)order.initpower];
 		else 

@@ -34,27 +34,6 @@ public class DiggingTests : GameTest
 	}
 
 	[Fact]
-	public void TheTutorialPausesAfterTheFirstDigAndEndsWithASave()
-	{
-		Do("press Tutorial next");
-		Do("run 3");
-		Assert.Equal(0f, Time.timeScale);
-		int depth = earth.getdepth();
-		Assert.True(depth > 0);
-		Do("run 5");
-		Assert.Equal(depth, earth.getdepth());
-		Assert.True(Host.Resolve("tutorial1").activeSelf);
-		for (int i = 0; i < 3; i++) Do("press Tutorial next");
-		Assert.True(Host.Resolve("tutorial3").activeSelf);
-		Assert.True(FileManager.isFirst());
-
-		Do("press Tutorial next");
-		Assert.Equal(1f, Time.timeScale);
-		Assert.False(FileManager.isFirst());
-		Assert.Null(GameObject.Find("tutorial3"));
-	}
-
-	[Fact]
 	public void HitPointsGrowPerStepAndTheDrillSitsWithinIt()
 	{
 		ResumedGame();

@@ -74,8 +74,13 @@ public class UiTests : GameTest
 	[Fact]
 	public void TheTutorialPausesTheFirstGameAndKeepsPanelsShut()
 	{
+		Do("press Tutorial next");
 		Run(3);
 		Assert.Equal(0f, Time.timeScale);
+		int depth = Earth.getInstance().getdepth();
+		Assert.True(depth > 0);
+		Run(5);
+		Assert.Equal(depth, Earth.getInstance().getdepth());
 		Assert.True(Active("tutorial1"));
 		Do("press UI OpenCargoPanel");
 		Assert.False(Active("UI/panel_cargo"));
