@@ -6,7 +6,6 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	public int width = 100;
 	public int height = 100;
 	public int depth;
 	public Color color = Color.white;
@@ -24,7 +23,6 @@ public class UISprite : UIWidget
 
 public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 
 	/// <summary>Lays the active children out in one column, cellHeight apart.</summary>

@@ -29,7 +29,6 @@ namespace UnityEngine
 		public override string ToString() { return name; }
 
 		public static Object Instantiate(Object original) { return Engine.Instantiate(original); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Instantiate(original); }
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static Object FindObjectOfType(Type type) { return Engine.FindObjectOfType(type); }
@@ -86,14 +85,6 @@ namespace UnityEngine
 			return null;
 		}
 		public Component[] GetComponents() { return components.ToArray(); }
-		public T GetComponentInChildren<T>() where T : Component
-		{
-			var c = GetComponent<T>();
-			if (c != null) return c;
-			foreach (Transform child in transform)
-				if ((c = child.gameObject.GetComponentInChildren<T>()) != null) return c;
-			return null;
-		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null); }
 		public void SendMessage(string methodName, object value)
@@ -112,7 +103,6 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
 		public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
 	}
 
@@ -142,7 +132,6 @@ namespace UnityEngine
 		}
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 	}
 
 	public class Transform : Component, IEnumerable

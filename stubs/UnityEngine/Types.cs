@@ -57,39 +57,35 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static float timeScale = 1f;
 		internal static void Advance(float dt)
 		{
 			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
-			unscaledTime += dt;
 		}
 	}
 
-	public enum KeyCode { None = 0, B = 98, Escape = 27 }
+	public enum KeyCode { None = 0, B = 98 }
 
 	/// <summary>Fed by the host: keys pressed this frame, and the mouse for drags.</summary>
 	public static class Input
 	{
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
-		static bool held, pressed, released;
+		static bool held, pressed;
 		public static Vector3 mousePosition;
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && pressed; }
 		public static bool GetMouseButton(int button) { return button == 0 && held; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && released; }
 
 		public static void PressKey(KeyCode key) { down.Add(key); }
 		public static void SetMouse(bool isDown, Vector3 position)
 		{
 			pressed = isDown && !held;
-			released = !isDown && held;
 			held = isDown;
 			mousePosition = position;
 		}
-		internal static void EndFrame() { down.Clear(); pressed = released = false; }
+		internal static void EndFrame() { down.Clear(); pressed = false; }
 	}
 
 	/// <summary>Kept in a JSON file whose path the host sets, so a later start reads what an earlier one saved.</summary>
@@ -115,7 +111,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue = 0) { return store.ints.TryGetValue(key, out var v) ? v : defaultValue; }
 		public static float GetFloat(string key, float defaultValue = 0f) { return store.floats.TryGetValue(key, out var v) ? v : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { return store.strings.TryGetValue(key, out var v) ? v : defaultValue; }
-		public static bool HasKey(string key) { return store.ints.ContainsKey(key) || store.floats.ContainsKey(key) || store.strings.ContainsKey(key); }
 		public static void DeleteKey(string key) { store.ints.Remove(key); store.floats.Remove(key); store.strings.Remove(key); }
 		public static void Save() { if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(store)); }
 	}
@@ -144,7 +139,6 @@ namespace UnityEngine
 		public WWW(string url) { request = client.GetStringAsync(url); }
 		public bool isDone { get { return request.IsCompleted; } }
 		public string error { get { return !request.IsCompleted ? null : request.IsFaulted || request.IsCanceled ? (request.Exception?.GetBaseException().Message ?? "canceled") : null; } }
-		public string text { get { return request.IsCompletedSuccessfully ? request.Result : string.Empty; } }
 	}
 
 	public class Renderer : Component
@@ -178,7 +172,6 @@ namespace UnityEngine
 		public float playTime;
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) { bools[name] = value; }
-		public bool GetBool(string name) { return bools.TryGetValue(name, out var v) && v; }
 		internal void Tick(float dt)
 		{
 			float from = playTime;
