@@ -80,12 +80,13 @@ public class Host
 			case "tap": Tap(Resolve(w[1])); Engine.Step(STEP); break;
 			case "press": Press(Resolve(w[1]), w.Length > 2 ? w[2] : null, w.Length > 3 ? w[3] : null); Engine.Step(STEP); break;
 			case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Step(STEP); break;
-			case "drag": Drag(float.Parse(w[1])); break;
+			case "drag": Drag(float.Parse(w[1]), w.Length > 2 ? Resolve(w[2]) : null); break;
+			case "slide": Resolve(w[1]).GetComponent<UISlider>().value = float.Parse(w[2]); Engine.Step(STEP); break;
 			case "load": Application.LoadLevel(w[1]); Engine.Step(STEP); Engine.Step(STEP); break;
 			case "show": Show(Resolve(w[1]), ""); break;
 			case "status": Status(); break;
 			case "quit": Application.Quit(); break;
-			default: Print("commands: run N | tap OBJ | press OBJ [METHOD [ARG]] | key B | drag DY | load SCENE | show OBJ | status | quit"); break;
+			default: Print("commands: run N | tap OBJ | press OBJ [METHOD [ARG]] | key B | drag DY [OBJ] | slide OBJ V | load SCENE | show OBJ | status | quit"); break;
 		}
 	}
 
@@ -102,7 +103,12 @@ public class Host
 
 	void Press(GameObject go, string method, string arg)
 	{
-		if (method == null) { go.GetComponent<UIButton>().OnClick(); return; }
+		if (method == null)
+		{
+			// A hidden button cannot be pressed.
+			if (go.activeInHierarchy) go.GetComponent<UIButton>().OnClick(); else Print("hidden");
+			return;
+		}
 		foreach (var c in go.GetComponents())
 		{
 			MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
@@ -115,11 +121,14 @@ public class Host
 		throw new ArgumentException(go.name + " has no method " + method);
 	}
 
-	void Drag(float dy)
+	/// <summary>A finger that starts on OBJ (when given) presses it for the whole drag.</summary>
+	void Drag(float dy, GameObject on)
 	{
+		if (on != null) on.SendMessage("OnMouseDown");
 		Input.SetMouse(true, Vector3.zero); Engine.Step(STEP);
 		Input.SetMouse(true, new Vector3(0, dy, 0)); Engine.Step(STEP);
 		Input.SetMouse(false, new Vector3(0, dy, 0)); Engine.Step(STEP);
+		if (on != null) on.SendMessage("OnMouseUp");
 	}
 
 	void Show(GameObject go, string indent)

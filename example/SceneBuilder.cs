@@ -213,6 +213,7 @@ public static class SceneBuilder
 		var tween = view.tweenMaxCapacity.AddComponent<TweenColor>();
 		tween.enabled = false;
 		AutoWire(view);
+		view.gameObject.AddComponent<ScrollDisable>().scroll = scrolling;
 		var gift = Obj("giftBox", ui).AddComponent<giftBox>();
 		AutoWire(gift);
 		gift.panel_reward.SetActive(false);
@@ -224,6 +225,8 @@ public static class SceneBuilder
 		var adjust = Obj("panel_adjust", ui, false).AddComponent<panel_adjust>();
 		adjust.listener = listener;
 		uiparent.panel_adjust = AutoWire(adjust).gameObject;
+		adjust.slider_sensevalue.onChange.Add(new EventDelegate(adjust, "adjustScrollSensitive"));
+		adjust.sprite_check_mineralSafe.SetActive(false);
 		uiparent.panel_help = BuildHelp(ui);
 		uiparent.panel_controlltower = BuildControlTower(ui);
 		var ufoMain = Obj("panel_ufo", ui, false).AddComponent<panel_ufoMain>();
@@ -309,6 +312,9 @@ public static class SceneBuilder
 	{
 		var help = Obj("panel_help", ui, false).AddComponent<Panel_help>();
 		AutoWire(help);
+		// the topic pages are hidden until one is opened
+		foreach (var f in typeof(Panel_help).GetFields())
+			if (f.Name.StartsWith("panel_")) ((GameObject)f.GetValue(help)).SetActive(false);
 		var pages = Obj("help_pages", help.gameObject);
 		pages.AddComponent<help_tween>();
 		for (int i = 1; i <= 3; i++) Add<UILabel>("page" + i, pages).text = "help page " + i;
@@ -432,6 +438,7 @@ public static class SceneBuilder
 			stuff.stuffName = (ENUM.UFO_Stuff)i;
 			shop.stuffs[i] = gadget;
 		}
+		shop.stuffs[2].AddComponent<UIButton>().onClick.Add(new EventDelegate(uiparent, "open_panel_mineralchanger"));
 		var machine = shop.stuffs[1].GetComponent<TimeMachine>();
 		shop.stuffs[1].AddComponent<AudioSource>();
 		machine.ani = shop.stuffs[1].AddComponent<Animator>();

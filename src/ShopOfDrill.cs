@@ -162,8 +162,10 @@ public class ShopOfDrill : MonoBehaviour {
 	public bool craftDrill(ENUM.DrillId id, Cargo cargo, Drill drill) {
 		if(!craft(TABLE_CRAFT_DRILL, (int)id, Drill_PurchaseState, cargo))
 			return false;
-		if(id < ENUM.DrillId.SwordDrill_swear)
+		if(id < ENUM.DrillId.SwordDrill_swear) {
+			breakSet(drill);
 			drill.equipDrill(id);
+		}
 		FileManager.getInstance().save();
 		return true;
 	}
@@ -174,8 +176,10 @@ public class ShopOfDrill : MonoBehaviour {
 	public bool craftEngine(ENUM.EngineId id, Cargo cargo, Drill drill) {
 		if(!craft(TABLE_CRAFT_ENGINE, (int)id, Engine_PurchaseState, cargo))
 			return false;
-		if(id < ENUM.EngineId.SwordEngine_swear)
+		if(id < ENUM.EngineId.SwordEngine_swear) {
+			breakSet(drill);
 			drill.equipEngine(id);
+		}
 		FileManager.getInstance().save();
 		return true;
 	}
@@ -183,10 +187,25 @@ public class ShopOfDrill : MonoBehaviour {
 	public bool craftFan(ENUM.FanId id, Cargo cargo, Drill drill) {
 		if(!craft(TABLE_CRAFT_FAN, (int)id, Fan_PurchaseState, cargo))
 			return false;
-		if(id < ENUM.FanId.SwordFan_swear)
+		if(id < ENUM.FanId.SwordFan_swear) {
+			breakSet(drill);
 			drill.equipFan(id);
+		}
 		FileManager.getInstance().save();
 		return true;
+	}
+
+	/// <summary>
+	/// As the rows' eauipDrill: before a plain part is equipped, worn set parts go back to the
+	/// basic ones, so a set is never left half worn.
+	/// </summary>
+	void breakSet(Drill drill) {
+		if(drill.getCurFanId() >= ENUM.FanId.SwordFan_swear)
+			drill.equipFan(ENUM.FanId.BasicFan);
+		if(drill.getCurEngineId() >= ENUM.EngineId.SwordEngine_swear)
+			drill.equipEngine(ENUM.EngineId.BasicEngine);
+		if(drill.getCurDrillId() >= ENUM.DrillId.SwordDrill_swear)
+			drill.equipDrill(ENUM.DrillId.BasicDrill);
 	}
 
 	/// <summary>

@@ -36,7 +36,7 @@ public class UiQuest_StateChange : MonoBehaviour
 		}
 		else
 		{
-			// Any state other than lock or complate hides the reward button for good; the lock and
+			// Any state other than no or complate hides the reward button for good; the no and
 			// complate branches never reactivate it.
 			this.btn_Reward.gameObject.SetActive(false);
 			sprite_complate.SetActive(true);

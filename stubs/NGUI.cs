@@ -8,7 +8,6 @@ public class UIWidget : MonoBehaviour
 {
 	public int height = 100;
 	public int depth;
-	public Color color = Color.white;
 }
 
 public class UILabel : UIWidget
@@ -54,7 +53,10 @@ public class UIScrollView : MonoBehaviour
 
 public class UIProgressBar : UIWidget
 {
-	public float value;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+	[SerializeField] float mValue;
+	/// <summary>Setting the value runs onChange, as a moved slider does.</summary>
+	public float value { get { return mValue; } set { mValue = value; EventDelegate.Execute(onChange); } }
 }
 
 public class UISlider : UIProgressBar { }

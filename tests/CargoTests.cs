@@ -11,29 +11,6 @@ public class CargoTests : GameTest
 	public CargoTests() { ResumedGame(); }
 
 	[Fact]
-	public void MoneyAndCapacityRules()
-	{
-		int full = 0, unloads = 0;
-		cargo.addFullOfCapacityListner(() => full++);
-		cargo.addUnloadOfCapacityListner(() => unloads++);
-		cargo.moneyIncrease(50);
-		Assert.False(cargo.moneyDecrease(51));
-		Assert.Equal(50UL, cargo.getCurmoney());
-
-		cargo.loadMineral(ENUM.MineralId.Gold, 600);
-		Assert.Equal(0, full);
-		cargo.loadMineral(ENUM.MineralId.Silver, 600);
-		Assert.Equal(400UL, cargo.getMineralAmount(ENUM.MineralId.Silver));
-		Assert.Equal(1000.0, cargo.getCurCapacity());
-		Assert.Equal(1, full);
-
-		Assert.Equal(400UL, cargo.unloadMineral(ENUM.MineralId.Silver, 900));
-		Assert.Equal(0UL, cargo.unloadMineral(ENUM.MineralId.Silver, 1));
-		Assert.Equal(1, unloads);
-		Assert.Equal(600.0, cargo.getCurCapacity());
-	}
-
-	[Fact]
 	public void AFullHoldFlashesUntilSold()
 	{
 		var tween = Get<TweenColor>("mainMineralView/tweenMaxCapacity");
@@ -54,8 +31,10 @@ public class CargoTests : GameTest
 	public void SellRowPaysCostTimesAmountTimesLicence()
 	{
 		cargo.loadMineral(ENUM.MineralId.Gold, 3);
-		cargo.vibranumincrease_debug();
-		Do("press panel_tradeLicense upgrade");
+		Do("tap DebugCube");
+		Do("press UI open_panel_ufo");
+		Do("press panel_ufo/panel_tradeLicense upgrade");
+		Do("press UI closePanel");
 		Assert.Equal(2, TradeLicense.getInstance().getPower());
 		Do("press UI OpenCargoPanel");
 

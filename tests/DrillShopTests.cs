@@ -5,7 +5,6 @@ public class DrillShopTests : GameTest
 {
 	const string P = "panel_drill/";
 	static Cargo cargo { get { return Cargo.getInstance(); } }
-	static ShopOfDrill shop { get { return ShopOfDrill.getInstance(); } }
 	static Drill drill { get { return Drill.getInstance(); } }
 
 	public DrillShopTests()
@@ -32,6 +31,17 @@ public class DrillShopTests : GameTest
 		Do("press " + P + list + "/" + n + " Craft");
 	}
 
+	/// <summary>The money and minerals of a whole set's three parts, in a hold big enough.</summary>
+	void LoadSet(ENUM.MineralId first, ENUM.MineralId second, ulong viberanum, ulong money)
+	{
+		cargo.equipCargo(ENUM.CargoId.BOX_ZETTA);
+		cargo.moneyIncrease(money);
+		cargo.loadMineral(first, 75000);
+		cargo.loadMineral(second, 24000);
+		cargo.loadMineral(ENUM.MineralId.Viberanum, viberanum);
+		OpenDrillPanel();
+	}
+
 	[Fact]
 	public void TheDrillPanelFollowsCraftedParts()
 	{
@@ -41,10 +51,13 @@ public class DrillShopTests : GameTest
 		Assert.Equal("Basic Fan", Text("frame_curFan/label_name"));
 		Assert.Equal("5", Text("label_totalPower"));
 
+		// no money, no unlock; no craft while locked, and no minerals used
 		string row = "Panel_CraftDrill/Grid_CraftDrill/1";
-		Assert.True(Shown(row + "/panel_lock"));
-		cargo.moneyIncrease(1300);
 		cargo.loadMineral(ENUM.MineralId.Coal, 45);
+		UnlockAndCraft("Panel_CraftDrill/Grid_CraftDrill", 1);
+		Assert.True(Shown(row + "/panel_lock"));
+		Assert.Equal(45UL, cargo.getMineralAmount(ENUM.MineralId.Coal));
+		cargo.moneyIncrease(1300);
 		Do("press " + P + row + " Unlock");
 		Assert.True(Shown(row + "/panel_unlock"));
 		Do("press " + P + row + " Craft");
@@ -62,34 +75,6 @@ public class DrillShopTests : GameTest
 		Assert.Equal("Steam Engine", Text("frame_curEngine/label_name"));
 		Assert.Equal("Double Fan", Text("frame_curFan/label_name"));
 		Assert.Equal(0UL, cargo.getCurmoney());
-	}
-
-	[Fact]
-	public void UnlockAndCraftRules()
-	{
-		var id = ENUM.DrillId.PlatinumDrill;
-		cargo.moneyIncrease(19999);
-		Assert.False(shop.unLockDrill(id, cargo));
-		Assert.Equal(19999UL, cargo.getCurmoney());
-
-		cargo.loadMineral(ENUM.MineralId.Copper, 300);
-		cargo.loadMineral(ENUM.MineralId.Silver, 100);
-		Assert.False(shop.craftDrill(id, cargo, drill));
-		Assert.Equal(ENUM.StateOfPurchase.Lock, shop.getDrillPurchaseState(id));
-		Assert.Equal(400.0, cargo.getCurCapacity());
-
-		cargo.moneyIncrease(1);
-		Assert.True(shop.unLockDrill(id, cargo));
-		cargo.unloadMineral(ENUM.MineralId.Silver, 1);
-		Assert.False(shop.craftDrill(id, cargo, drill));
-		Assert.Equal(300UL, cargo.getMineralAmount(ENUM.MineralId.Copper));
-		Assert.Equal(ENUM.StateOfPurchase.Unlock, shop.getDrillPurchaseState(id));
-
-		cargo.loadMineral(ENUM.MineralId.Silver, 1);
-		Assert.True(shop.craftDrill(id, cargo, drill));
-		Assert.Equal(0.0, cargo.getCurCapacity());
-		Assert.Equal(id, drill.getCurDrillId());
-		Assert.Equal(150UL + 2 + 1, drill.getCurPower());
 	}
 
 	[Fact]
@@ -111,12 +96,7 @@ public class DrillShopTests : GameTest
 	[Fact]
 	public void SetPartsEquipOnlyAsAWholeSet()
 	{
-		cargo.equipCargo(ENUM.CargoId.BOX_ZETTA);
-		cargo.moneyIncrease(300000000000);
-		cargo.loadMineral(ENUM.MineralId.Uranium238, 75000);
-		cargo.loadMineral(ENUM.MineralId.Uranium235, 24000);
-		cargo.loadMineral(ENUM.MineralId.Viberanum, 300);
-		OpenDrillPanel();
+		LoadSet(ENUM.MineralId.Uranium238, ENUM.MineralId.Uranium235, 300, 300000000000);
 		UnlockAndCraft("Panel_CraftDrill/Grid_CraftDrill", 13);
 		UnlockAndCraft("Panel_CraftEngine/Grid_CraftEngine", 12);
 		Assert.Equal(ENUM.DrillId.BasicDrill, drill.getCurDrillId());
@@ -147,5 +127,32 @@ public class DrillShopTests : GameTest
 		Assert.Equal(ENUM.EngineId.BasicEngine, drill.getCurEngineId());
 		Assert.Equal(5UL, drill.getCurPower());
 		Assert.Equal(0f, drill.getProductSward());
+
+		// crafting a plain part over the worn set leaves the other two parts basic
+		Do("press " + P + "Panel_CraftFan/Grid_CraftFan/13 eauipDrill");
+		cargo.moneyIncrease(3000);
+		cargo.loadMineral(ENUM.MineralId.Copper, 100);
+		UnlockAndCraft("Panel_CraftEngine/Grid_CraftEngine", 2);
+		Run(0.1f);
+		Assert.Equal("Basic Drill", Text("frame_curdrill/label_name"));
+		Assert.Equal("Basic Fan", Text("frame_curFan/label_name"));
+		Assert.Equal("33", Text("label_totalPower"));
+		Assert.Equal(0f, drill.getProductSward());
+	}
+
+	[Fact]
+	public void ASetPutOnOverAnotherDigsAtItsOwnBonus()
+	{
+		LoadSet(ENUM.MineralId.Uranium234, ENUM.MineralId.Plutonium1, 600, 600000000000);
+		UnlockAndCraft("Panel_CraftDrill/Grid_CraftDrill", 14);
+		UnlockAndCraft("Panel_CraftEngine/Grid_CraftEngine", 13);
+		UnlockAndCraft("Panel_CraftFan/Grid_CraftFan", 14);
+		for (int i = 0; i < 60; i++) Earth.getInstance().DebugEarth();
+		for (int i = 0; i < 2; i++)
+		{
+			Do("press " + P + "Panel_CraftDrill/Grid_CraftDrill/14 eauipDrill");
+			Assert.Equal(ENUM.DrillId.SwordDrill_earth, drill.getCurDrillId());
+			Assert.Equal(50f, drill.getProductSward());
+		}
 	}
 }

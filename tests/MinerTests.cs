@@ -106,7 +106,7 @@ public class MinerTests : GameTest
 	{
 		ResumedGame();
 		typeof(gameTest).GetField("waitTime", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-			.SetValue(UnityEngine.Object.FindObjectOfType<gameTest>(), 20);
+			.SetValue(Get<gameTest>("GameManager"), 20);
 		var console = Console.Out;
 		var toast = new StringWriter();
 		Console.SetOut(toast);

@@ -76,6 +76,7 @@ public class QuestTests : GameTest
 		Assert.Equal(ControllCenter.StateofQuest.complate, Quest(7));
 		Do("tap UFO_Sky");
 		Assert.True(Active("UI/panel_ufo"));
+		Assert.All(Get<panel_ufoMain>("panel_ufo").panels, p => Assert.True(p.activeInHierarchy));
 	}
 
 	[Fact]
@@ -85,7 +86,7 @@ public class QuestTests : GameTest
 		Talk("monster", 2);
 		float x = Host.Resolve("monster").transform.position.x;
 		Run(1);
-		Assert.True(Mathf.Abs(Host.Resolve("monster").transform.position.x - x) > 5);
+		Assert.True(System.Math.Abs(Host.Resolve("monster").transform.position.x - x) > 5);
 		Run(4);
 		Assert.True(Gone("monster"));
 		Assert.Equal(ControllCenter.StateofQuest.complate, Quest(9));

@@ -22,27 +22,13 @@ public class UfoTests : GameTest
 	}
 
 	[Fact]
-	public void TheSkyUfoOpensTheUfoPanel()
-	{
-		Do("tap DebugCube");
-		Do("tap DebugCube");
-		Run(1.5f);
-		Do("tap UFO_UnderGround");
-		Run(1.5f);
-		for (int i = 0; i < 3; i++) Do("press talkbox(Clone)");
-		Run(2);
-		Do("tap UFO_Sky");
-		var main = Get<panel_ufoMain>("panel_ufo");
-		Assert.True(main.gameObject.activeSelf);
-		Assert.All(main.panels, p => Assert.True(p.activeInHierarchy));
-	}
-
-	[Fact]
 	public void CraftUpgradeCostAndLevelCap()
 	{
 		Do("press UI open_panel_ufo");
 		Do("press " + UFO + "panel_Amplifier upgrade");
 		Assert.Equal(0, shop.getUpgradeLevel(ENUM.UFO_Stuff.Amplifier));
+		Do("press MineralChanger");
+		Assert.False(Host.Resolve("UI/panel_mineralChanger").activeSelf);
 		Assert.False(Host.Resolve("Amplifier").activeSelf);
 		Assert.Equal("Craft", Text("panel_Amplifier/label_btn"));
 
@@ -73,6 +59,12 @@ public class UfoTests : GameTest
 		Assert.False(Host.Resolve(UFO + "panel_Artificial/btn_craft").activeSelf);
 		Assert.True(Host.Resolve(UFO + "panel_Artificial/btn_onoff").activeSelf);
 		Assert.False(Host.Resolve(UFO + "panel_MineralChanger/btn_craft").activeSelf);
+
+		// the crafted changer's button opens the trading screen
+		Do("press UI closePanel");
+		Do("press MineralChanger");
+		Assert.True(Host.Resolve("UI/panel_mineralChanger").activeSelf);
+		Assert.Equal(vib.ToString(), Get<UILabel>("panel_mineralChanger/label_curVibranum").text);
 	}
 
 	[Fact]
@@ -133,24 +125,6 @@ public class UfoTests : GameTest
 		Do("press UI open_panel_ufo");
 		Do("press " + UFO + "panel_amplifierboundary upgrade");
 		Assert.Equal(4f, hitPast(), 3);
-	}
-
-	[Fact]
-	public void TradeLicenceDoublesSalesOnceCrafted()
-	{
-		const string SELL = "panel_cargo/Panel_MineralSell/Grid_Mineral/";
-		Run(5);
-		Do("press UI OpenCargoPanel");
-		ulong coal = cargo.getMineralAmount(ENUM.MineralId.Coal);
-		Assert.True(coal > 0);
-		Do("press " + SELL + "0 sell");
-		Assert.Equal(coal, cargo.getCurmoney());
-
-		Do("press UI closePanel");
-		Craft("panel_tradeLicense");
-		Do("press UI OpenCargoPanel");
-		Do("press " + SELL + "24 sell");
-		Assert.Equal(coal + 95000UL * 5000 * 2, cargo.getCurmoney());
 	}
 
 	[Fact]

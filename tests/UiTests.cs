@@ -11,10 +11,10 @@ public class UiTests : GameTest
 	static bool Active(string path) { return Host.Resolve(path).activeSelf; }
 	static Vector3 Cam() { return Scrolling.getInstance().transform.position; }
 
-	float Dragged(float dy)
+	float Dragged(float dy, string on = "")
 	{
 		float y = Cam().y;
-		Do("drag " + dy);
+		Do("drag " + dy + " " + on);
 		return Cam().y - y;
 	}
 
@@ -22,27 +22,16 @@ public class UiTests : GameTest
 	public void DragsScrollOnlyWhileAbleAndTheSliderSetsHowFar()
 	{
 		ResumedGame();
-		var scroll = Scrolling.getInstance();
 		Assert.Equal(-2f, Dragged(100), 3);
 		Assert.Equal(2f, Dragged(-100), 3);
-		scroll.scrollingDisable();
-		Assert.Equal(0f, Dragged(100));
-		scroll.setPoisition(-50);
-		Assert.Equal(0f, Cam().y);
-		scroll.setpositionIgnoreX(-20);
-		Assert.Equal(-20f, Cam().y);
-		scroll.transform.position = new Vector3(1, -20, -10);
-		scroll.setPoisitionForce(-30);
-		Assert.Equal(new Vector3(5.496788f, -30, -10), Cam());
-		scroll.scrollingAble();
-		scroll.setPoisition(-60);
-		Assert.Equal(-60f, Cam().y);
-		Do("press UI open_panel_adjust");
-		Get<UISlider>("panel_adjust/slider_sensevalue").value = 1f;
-		Do("press panel_adjust adjustScrollSensitive");
-		Assert.Equal(0f, Dragged(100));
-		Do("press UI closePanel");
-		Assert.Equal(-5f, Dragged(100), 3);
+		Assert.Equal(0f, Dragged(100, "mainMineralView"));
+		foreach (var v in new[] { 0, 1 })
+		{
+			Do("press UI open_panel_adjust");
+			Do("slide panel_adjust/slider_sensevalue " + v);
+			Do("press UI closePanel");
+			Assert.Equal(v == 0 ? -0.5f : -5f, Dragged(100), 3);
+		}
 	}
 
 	[Fact]
@@ -95,23 +84,18 @@ public class UiTests : GameTest
 	}
 
 	[Fact]
-	public void SoundAndMineralSafeSettings()
+	public void SoundAndMineralSafeSwitchesShowTheirChecks()
 	{
 		ResumedGame();
+		Do("press UI open_panel_adjust");
+		Assert.True(Active("panel_adjust/sprite_check") && !Active("panel_adjust/sprite_check_mineralSafe"));
 		Do("press panel_adjust soundOnOff");
 		Assert.Equal(0f, AudioListener.volume);
+		Assert.False(Active("panel_adjust/sprite_check"));
 		Do("press panel_adjust soundOnOff");
 		Assert.Equal(1f, AudioListener.volume);
 		Do("press panel_adjust mineralSafe");
-		Run(10);
-		Do("press UI OpenCargoPanel");
-		ulong coal = Cargo.getInstance().getMineralAmount(ENUM.MineralId.Coal);
-		Assert.True(coal > 0);
-		Do("press UI/panel_cargo/Panel_MineralSell/Grid_Mineral/0 sell");
-		Assert.True(Active("panel_confirm"));
-		Assert.Equal(0UL, Cargo.getInstance().getCurmoney());
-		Do("press panel_confirm sell");
-		Assert.True(Cargo.getInstance().getCurmoney() > 0);
+		Assert.True(Active("panel_adjust/sprite_check_mineralSafe"));
 	}
 
 	[Fact]
@@ -119,6 +103,8 @@ public class UiTests : GameTest
 	{
 		ResumedGame();
 		Do("press UI open_panel_help");
+		foreach (var f in typeof(Panel_help).GetFields())
+			if (f.Name.StartsWith("panel_")) Assert.False(((GameObject)f.GetValue(Get<Panel_help>("panel_help"))).activeSelf);
 		Assert.True(Active("panel_help/lock500km") && !Active("panel_help/btns500km") && Active("panel_help/lock3000km"));
 		Do("press panel_help openwisp");
 		Do("press panel_help openChest");

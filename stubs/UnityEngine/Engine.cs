@@ -99,6 +99,8 @@ namespace UnityEngine
 		public static void Step(float dt)
 		{
 			frame++;
+			// What was destroyed since the last frame is gone before the new objects start.
+			DestroyDue();
 			Time.Advance(dt);
 			for (bool any = true; any;)
 			{
@@ -116,14 +118,19 @@ namespace UnityEngine
 			foreach (var c in live.ToArray())
 				if (c is Animator a && Runs(a)) a.Tick(Time.deltaTime);
 			coroutines.RemoveAll(co => co.done);
-			foreach (var d in destroyQueue.ToArray())
-				if (d.Key <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.Value); }
+			DestroyDue();
 			Input.EndFrame();
 			if (pendingScene != null)
 			{
 				string s = pendingScene; pendingScene = null;
 				sceneLoader?.Invoke(s);
 			}
+		}
+
+		static void DestroyDue()
+		{
+			foreach (var d in destroyQueue.ToArray())
+				if (d.Key <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.Value); }
 		}
 
 		static bool Runs(Component c)

@@ -32,7 +32,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
 		public static Object FindObjectOfType(Type type) { return Engine.FindObjectOfType(type); }
-		public static T FindObjectOfType<T>() where T : Object { return (T)Engine.FindObjectOfType(typeof(T)); }
 	}
 
 	public sealed class GameObject : Object
