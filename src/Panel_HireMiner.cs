@@ -47,9 +47,8 @@ public class Panel_HireMiner : MonoBehaviour
         else
         {
 
-            // Here the upper bound is exclusive, so present_lastMiner gets no frame in this
-            // branch.
-            for (int i = (int)this.present_startMiner; i < (int)this.present_lastMiner; i++)
+            // Here too the range includes present_lastMiner.
+            for (int i = (int)this.present_startMiner; i <= (int)this.present_lastMiner; i++)
             {
                 GameObject go = NGUITools.AddChild(Grid_Frames.gameObject, prefab_frame_CarftDrill);
                 this.frame_MinerList.Add(go.GetComponent<Frame_Miner>());

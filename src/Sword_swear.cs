@@ -35,6 +35,13 @@ public class Sword_swear : MonoBehaviour {
 		isactive = false;
 	}
 
+	// Hiding the sword halts powerup, so the boost ends here and the next dig starts it again.
+	void OnDisable() {
+		effect.SetActive(false);
+		isactive = false;
+		Drill.getInstance().setProductSward(0f);
+	}
+
 	void OnDestroy() {
         effect.SetActive(false);
 		isactive = false;

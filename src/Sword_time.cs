@@ -33,6 +33,14 @@ public class Sword_time : MonoBehaviour {
 		isactive = false;
 	}
 
+	// Hiding the sword halts powerup, so the boost ends here and the next day change starts it
+	// again.
+	void OnDisable() {
+        effect.SetActive(false);
+		isactive = false;
+		Drill.getInstance().setProductSward(0f);
+	}
+
 	void OnDestroy() {
         effect.SetActive(false);
 		isactive = false;

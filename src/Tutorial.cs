@@ -37,7 +37,7 @@ public class Tutorial : MonoBehaviour {
 		// Pauses the game. Pages advance only through next, because scaled waits never finish at
 		// scale 0.
 		Time.timeScale = 0;
-		tutoVisible(0);
+		tutoVisible(t++);
 	}
 
 	void tutoVisible(int n) {

@@ -37,6 +37,7 @@ public class managerOF_ADs : Singleton<managerOF_ADs>
 		} else {
 			isInternetConnected = true;
 		}
+		www.Dispose ();
 		StartCoroutine ("checkInternetConnection");
 	}
 

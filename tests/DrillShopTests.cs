@@ -120,6 +120,13 @@ public class DrillShopTests : GameTest
 		Run(0.5f);
 		Assert.True(Earth.getInstance().getdepth() > depth);
 		Assert.Equal(100f, drill.getProductSward());
+		// a hidden set drops its boost, and the next dig once shown starts it again
+		var set = new[] { drill.curDrill, drill.curEngine, drill.curFan };
+		foreach (var part in set) part.SetActive(false);
+		Assert.Equal(0f, drill.getProductSward());
+		foreach (var part in set) part.SetActive(true);
+		Run(0.5f);
+		Assert.Equal(100f, drill.getProductSward());
 
 		Do("press " + P + "Panel_CraftDrill/Grid_CraftDrill/0 eauipDrill");
 		Run(0.1f);

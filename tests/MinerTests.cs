@@ -99,6 +99,12 @@ public class MinerTests : GameTest
 		Assert.Equal(ENUM.MinerId.SuperMiner, miners.getCurMinerId());
 		Assert.Equal(100500UL - 5000, cargo.getMineralAmount(ENUM.MineralId.Viberanum));
 		Assert.True(Host.Resolve(ROWS + "8/panel_unlock").activeSelf);
+
+		// with ten hired the last miner has its row too
+		SavedGameWith(10, ENUM.MinerId.Cyborg);
+		Do("press UI OpenMinerPanel");
+		Assert.Equal(11, Host.Resolve(ROWS.TrimEnd('/')).transform.childCount);
+		Assert.True(Host.Resolve(ROWS + "9/panel_unlock").activeSelf);
 	}
 
 	[Fact]

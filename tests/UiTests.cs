@@ -74,7 +74,7 @@ public class UiTests : GameTest
 		Do("press UI OpenCargoPanel");
 		Assert.False(Active("UI/panel_cargo"));
 		Assert.Equal(0f, Dragged(100));
-		for (int i = 0; i < 3; i++) Do("press Tutorial next");
+		for (int i = 0; i < 2; i++) Do("press Tutorial next");
 		Assert.True(Active("tutorial3") && !Active("tutorial1"));
 		Do("press Tutorial next");
 		Assert.Equal(1f, Time.timeScale);

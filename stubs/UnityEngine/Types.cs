@@ -127,11 +127,12 @@ namespace UnityEngine
 	}
 
 	/// <summary>A real HTTP GET; done when the answer (or the failure) has come.</summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
 		readonly Task<string> request;
 		public WWW(string url) { request = client.GetStringAsync(url); }
+		public void Dispose() { } // the request holds nothing native to release
 		public bool isDone { get { return request.IsCompleted; } }
 		public string error { get { return !request.IsCompleted ? null : request.IsFaulted || request.IsCanceled ? (request.Exception?.GetBaseException().Message ?? "canceled") : null; } }
 	}
