@@ -52,7 +52,7 @@ public class DetectorOfChest : UFOSTUFF
 		// Scrolls down to the chest at three world units per depth step, the same scale the drill
 		// uses.
 		if(depth!=-1)
-				Scrolling.getInstance().setPoisition(-3*depth);
+				Scrolling.getInstance().setPoisition(-ENUM.Unit.DEPTHUNIT*depth);
 
 	
 	

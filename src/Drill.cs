@@ -249,7 +249,7 @@ public class Drill : MonoBehaviour
 				attck();
 				// y = -3*depth - 3*(1 - getcurHp()*getDivMaxHp()), e.g. depth 10 with a product of
 				// 0.25 gives -32.25.
-				this.transform.position = new Vector3(this.transform.position.x,-3f * earth.getdepth()-3f * (1f-earth.getcurHp()*earth.getDivMaxHp()),this.transform.position.z);
+				this.transform.position = new Vector3(this.transform.position.x,-ENUM.Unit.DEPTHUNIT * earth.getdepth()-ENUM.Unit.DEPTHUNIT * (1f-earth.getcurHp()*earth.getDivMaxHp()),this.transform.position.z);
 				
 	}
 

@@ -109,10 +109,10 @@ public class Frame_CraftDrill : MonoBehaviour {
 	
 	public void eauipDrill(){
 		
-		// Ids from 14 upward are set parts whose names hold a suffix after an underscore; the
-		// matching drill, fan and engine share it. Enum.Parse throws if any of the three names is
+		// Ids from SwordDrill_swear upward are set parts whose names hold a suffix after an
+		// underscore; the matching drill, fan and engine share it. Enum.Parse throws if any of the three names is
 		// missing.
-		if((int)id >=14)
+		if(id >= ENUM.DrillId.SwordDrill_swear)
 		{
 			string str = id.ToString();
 			string []pattern = str.Split (new char[]{'_'});
@@ -159,14 +159,13 @@ public class Frame_CraftDrill : MonoBehaviour {
 			ENUM.EngineId curengineId = Drill.getInstance().getCurEngineId();
 			ENUM.DrillId curdrillId = Drill.getInstance().getCurDrillId();
 			
-			// Equipping a plain drill breaks any set: set fans (14 and up), engines (13 and up)
-			// and drills revert to their basic versions first. Engine set ids start one lower than
-			// drill and fan ids.
-			if((int)curfanId >= 14)
+			// Equipping a plain drill breaks any set: set fans, engines and drills revert to their
+			// basic versions first.
+			if(curfanId >= ENUM.FanId.SwordFan_swear)
 				Drill.getInstance().equipFan(ENUM.FanId.BasicFan);
-			if((int)curengineId >=13)
+			if(curengineId >= ENUM.EngineId.SwordEngine_swear)
 				Drill.getInstance().equipEngine(ENUM.EngineId.BasicEngine);
-			if((int)curdrillId >= 14)
+			if(curdrillId >= ENUM.DrillId.SwordDrill_swear)
 				Drill.getInstance().equipDrill(ENUM.DrillId.BasicDrill);
 			
 		Drill.getInstance().equipDrill( id );

@@ -5,7 +5,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// One engine row; same flow as the drill row, but the set threshold for engine ids is 13.
+/// One engine row; same flow as the drill row, but set engines start one id lower.
 /// </summary>
 public class Frame_CraftEngine : MonoBehaviour {
 
@@ -107,9 +107,8 @@ public class Frame_CraftEngine : MonoBehaviour {
 	public void eauipDrill(){
 	
 	
-		// Set engines start at id 13, one below set drills and fans, so the same suffix lookup
-		// applies from 13.
-		if((int)id >=13)
+		// Set engines start at SwordEngine_swear, one id below set drills and fans.
+		if(id >= ENUM.EngineId.SwordEngine_swear)
 		{
 			
 			string str = id.ToString();
@@ -152,11 +151,11 @@ public class Frame_CraftEngine : MonoBehaviour {
 			
 			// Leaving a set with a plain engine resets every set part to basic before the new
 			// engine is equipped.
-			if((int)curfanId >= 14)
+			if(curfanId >= ENUM.FanId.SwordFan_swear)
 				Drill.getInstance().equipFan(ENUM.FanId.BasicFan);
-			if((int)curengineId >=13)
+			if(curengineId >= ENUM.EngineId.SwordEngine_swear)
 				Drill.getInstance().equipEngine(ENUM.EngineId.BasicEngine);
-			if((int)curdrillId >= 14)
+			if(curdrillId >= ENUM.DrillId.SwordDrill_swear)
 				Drill.getInstance().equipDrill(ENUM.DrillId.BasicDrill);
 			
 		Drill.getInstance().equipEngine( id );

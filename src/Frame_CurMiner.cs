@@ -28,9 +28,8 @@ public class Frame_CurMiner : MonoBehaviour {
         // The sprite atlas must contain a sprite named exactly like each MinerId value.
         sprite_main.spriteName = id.ToString();
 
-        // Seven hired miners is treated as the limit, so the cost label shows MAX instead of a
-        // price.
-        if (ShopOfMiner.getInstance().getHiredMinerNumber() == 7)
+        // At the hire limit the cost label shows MAX instead of a price.
+        if (ShopOfMiner.getInstance().getHiredMinerNumber() == ShopOfMiner.maxHire)
         {
             lable_hireCost.text = "MAX";
             

@@ -68,9 +68,9 @@ public class Frame_Miner : MonoBehaviour {
     }
 	public void Async()
 	{
-         // Until seven miners are hired, every miner except BasicMiner stays locked whatever the
-         // current level is.
-         if (ShopOfMiner.getInstance().getHiredMinerNumber() < 7 && this.id != ENUM.MinerId.BasicMiner)
+         // Until the hire limit is reached, every miner except BasicMiner stays locked whatever
+         // the current level is.
+         if (ShopOfMiner.getInstance().getHiredMinerNumber() < ShopOfMiner.maxHire && this.id != ENUM.MinerId.BasicMiner)
         {
              Debug.Log("1");
             this.setState(ENUM.StateOfPurchase.Lock);
@@ -86,7 +86,7 @@ public class Frame_Miner : MonoBehaviour {
             
 
         }
-        else if ((int)id == ((int)ShopOfMiner.getInstance().getCurMiner()) + (int)1 )
+        else if ((int)id == ((int)ShopOfMiner.getInstance().getCurMiner()) + 1 )
         {
              Debug.Log("3");
             this.setState(ENUM.StateOfPurchase.Unlock);

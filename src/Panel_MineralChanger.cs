@@ -14,10 +14,10 @@ public class Panel_MineralChanger : MonoBehaviour {
 	void Start () {
 
         //generate frame mineral and section which puts space between frames.
-        for (int i = 1; i < 27; i++)
+        for (int i = 1; i < (int)ENUM.MineralId.Last; i++)
         {
-            // Builds frames for MineralId 1 to 26 except 25, which gives 25 frames.
-            if (i == 25)
+            // Builds frames for every mineral except Viberanum, which gives 25 frames.
+            if (i == (int)ENUM.MineralId.Viberanum)
                 continue;
 
             GameObject go = NGUITools.AddChild(this.Grid_Mineral.gameObject, prefab_Frame_Mineral);

@@ -16,7 +16,7 @@ public class Panel_mainMineralView : MonoBehaviour {
 	private TweenColor tween;
 	void Start () {
 		cargo = Cargo.getInstance ();
-		for(int i=1; i< 27; i++){
+		for(int i=1; i< (int)ENUM.MineralId.Last; i++){
 			GameObject fm = NGUITools.AddChild(grid.gameObject, prefab_frameMineralSimple);
 			fm.GetComponent<frame_mineralMainScreen>().setFrame((ENUM.MineralId)i);
 			if (i % 2 == 1) {

@@ -107,16 +107,16 @@ public class ShopOfCargo : MonoBehaviour {
 		}
 		
 		// All recipe amounts are checked before any are removed, so a short mineral fails the
-		// craft without consuming the others. Ids 1 to 26 are scanned; id 0 is the "none" mineral.
+		// craft without consuming the others. Id 0, the "none" mineral, is skipped.
 		// Minerals a recipe doesn't list hold 0 and always pass.
-		for(int i=1;i<27;i++) {
+		for(int i=1;i<(int)ENUM.MineralId.Last;i++) {
 			if(cargo.getMineralAmount((ENUM.MineralId)i) <TABLE_CRAFT[(int)id,i]) {
 				SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 				
 				return false;
 			}
 		}
-		for(int i=1;i<27;i++) {
+		for(int i=1;i<(int)ENUM.MineralId.Last;i++) {
 			cargo.unloadMineral((ENUM.MineralId)i, TABLE_CRAFT[(int)id,i]);
 		}
 		
@@ -181,12 +181,11 @@ public class ShopOfCargo : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only the first 12 container ids are persisted, under keys
-	/// "cargoPurchase_shop0".."cargoPurchase_shop11". load reads the same keys, so the two loops
-	/// must stay in step.
+	/// Every container id is persisted, under keys "cargoPurchase_shop0".."cargoPurchase_shop11".
+	/// load reads the same keys, so the two loops must stay in step.
 	/// </summary>
 	public void save() {
-		for(int i=0;i<12;i++) {
+		for(int i=0;i<(int)ENUM.CargoId.Last;i++) {
 			PlayerPrefs.SetInt("cargoPurchase_shop" + i.ToString(),(int)Cargo_PurchaseState[i]);
 		}
 	}
@@ -196,7 +195,7 @@ public class ShopOfCargo : MonoBehaviour {
 		if(FileManager.isFirst()){
 			return;
 		}
-		for(int i=0;i<12;i++) {
+		for(int i=0;i<(int)ENUM.CargoId.Last;i++) {
 			Cargo_PurchaseState[i] = (ENUM.StateOfPurchase)PlayerPrefs.GetInt("cargoPurchase_shop"+ i.ToString());
 		}
 	}

@@ -218,13 +218,13 @@ public class ShopOfDrill : MonoBehaviour {
 			return false;
 		}
 
-		for(int i=1;i<27;i++) {
+		for(int i=1;i<(int)ENUM.MineralId.Last;i++) {
 			if(cargo.getMineralAmount((ENUM.MineralId)i) < table[id,i]) {
 				SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 				return false;
 			}
 		}
-		for(int i=1;i<27;i++) {
+		for(int i=1;i<(int)ENUM.MineralId.Last;i++) {
 			cargo.unloadMineral((ENUM.MineralId)i, table[id,i]);
 		}
 

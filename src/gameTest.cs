@@ -31,7 +31,7 @@ public class gameTest : MonoBehaviour
 	{
 		
 		yield return new WaitForSeconds (5);
-		for (int i = 1; i < 27; i++) {
+		for (int i = 1; i < (int)ENUM.MineralId.Last; i++) {
 			startamount [i] = Cargo.getInstance ().getMineralAmount ((ENUM.MineralId)i);
 			Debug.Log (startamount [i]);
 		}
@@ -40,7 +40,7 @@ public class gameTest : MonoBehaviour
 		yield return new WaitForSeconds (waitTime);
 		Debug.Log ("초당 습등률");
 		ulong t = 0;
-		for (int i = 1; i < 27; i++) {
+		for (int i = 1; i < (int)ENUM.MineralId.Last; i++) {
 			// ulong subtraction; if an amount fell during the wait, the value wraps around to a
 			// very large number.
 			t = Cargo.getInstance ().getMineralAmount ((ENUM.MineralId)i) - startamount [i];

@@ -94,7 +94,7 @@ public class wisp : MonoBehaviour {
         // The swarm starts at -depth*3 - curNumber, while Update's target is -depth*3 - t. Update
         // then eases it from this start to that target.
         transform.position = 
-            new Vector3(transform.position.x, (-earth.getdepth() * 3) - count, transform.position.z);
+            new Vector3(transform.position.x, (-earth.getdepth() * ENUM.Unit.DEPTHUNIT) - count, transform.position.z);
 
         StartCoroutine("collectUnobtaniumCollected");
         StartCoroutine("decreseRemainTimeToProliferation");
@@ -124,14 +124,14 @@ public class wisp : MonoBehaviour {
         // Above the target (-depth*3 - t) the swarm moves down by a share of the remaining gap
         // each frame. At 2 per second and 60 fps, a 1.0 gap shrinks by about 0.033 in the first
         // frame. At or below the target, it snaps straight to it.
-        if (this.transform.position.y + (earth.getdepth() * 3 + t) > 0.05f)
+        if (this.transform.position.y + (earth.getdepth() * ENUM.Unit.DEPTHUNIT + t) > 0.05f)
         {
             this.transform.Translate(
-                new Vector3(0f, -(transform.position.y + (earth.getdepth() * 3) + t) * Time.deltaTime * 2f, 0f));
+                new Vector3(0f, -(transform.position.y + (earth.getdepth() * ENUM.Unit.DEPTHUNIT) + t) * Time.deltaTime * 2f, 0f));
         }
         else
         {
-            this.transform.position = new Vector3(transform.position.x, (-earth.getdepth() * 3) - t, transform.position.z);
+            this.transform.position = new Vector3(transform.position.x, (-earth.getdepth() * ENUM.Unit.DEPTHUNIT) - t, transform.position.z);
         }
 	}
 
@@ -234,7 +234,7 @@ public class wisp : MonoBehaviour {
     /// </summary>
     public void seperate(int number)
     {
-        // Two groups of 16, with wisps 0 and 16 shown. Note that interval is also 0.4.
+        // Two groups of 16, with wisps 0 and 16 shown.
         if (number == 2)
         {
             for (int i = 0; i < 16; i++)
@@ -242,7 +242,7 @@ public class wisp : MonoBehaviour {
                 if (i == 0 ) {
                     wisps[i].GetComponent<Renderer>().enabled = true;
                 }
-                iTween.MoveAdd(wisps[i], new Vector3(-0.4f, 0, 0), time);
+                iTween.MoveAdd(wisps[i], new Vector3(-interval, 0, 0), time);
             }
             for (int i = 16; i < 32; i++)
             {
@@ -259,7 +259,7 @@ public class wisp : MonoBehaviour {
                 if (i == 0 ) {
                     wisps[i].GetComponent<Renderer>().enabled = true;
                 }
-                iTween.MoveAdd(wisps[i], new Vector3(0, -0.4f, 0), time);
+                iTween.MoveAdd(wisps[i], new Vector3(0, -interval, 0), time);
             }
             for (int i = 8; i < 16; i++)
             {
@@ -273,7 +273,7 @@ public class wisp : MonoBehaviour {
                 if (i == 16) {
                     wisps[i].GetComponent<Renderer>().enabled = true;
                 }
-                iTween.MoveAdd(wisps[i], new Vector3(0, -0.4f, 0), time);
+                iTween.MoveAdd(wisps[i], new Vector3(0, -interval, 0), time);
             }
             for (int i = 24; i < 32; i++)
             {
@@ -490,7 +490,7 @@ public class wisp : MonoBehaviour {
                 {
                     wisps[i].GetComponent<Renderer>().enabled = true;
                 }
-                wisps[i].transform.Translate(new Vector3(-0.4f, 0, 0));
+                wisps[i].transform.Translate(new Vector3(-interval, 0, 0));
             }
             for (int i = 16; i < 32; i++)
             {
@@ -509,7 +509,7 @@ public class wisp : MonoBehaviour {
                 {
                     wisps[i].GetComponent<Renderer>().enabled = true;
                 }
-                wisps[i].transform.Translate(new Vector3(0, -0.4f, 0));
+                wisps[i].transform.Translate(new Vector3(0, -interval, 0));
             }
             for (int i = 8; i < 16; i++)
             {
@@ -525,7 +525,7 @@ public class wisp : MonoBehaviour {
                 {
                     wisps[i].GetComponent<Renderer>().enabled = true;
                 }
-                wisps[i].transform.Translate(new Vector3(0, -0.4f, 0));
+                wisps[i].transform.Translate(new Vector3(0, -interval, 0));
             }
             for (int i = 24; i < 32; i++)
             {
@@ -783,7 +783,7 @@ public class wisp : MonoBehaviour {
                 {
                     wisps[i].GetComponent<Renderer>().enabled = false;
                 }
-                iTween.MoveAdd(wisps[i], new Vector3(-0.4f, 0, 0), time);
+                iTween.MoveAdd(wisps[i], new Vector3(-interval, 0, 0), time);
             }
         }
         else if (number == 2)
@@ -810,7 +810,7 @@ public class wisp : MonoBehaviour {
                 {
                     wisps[i].GetComponent<Renderer>().enabled = false;
                 }
-                iTween.MoveAdd(wisps[i], new Vector3(0, -0.4f, 0), time);
+                iTween.MoveAdd(wisps[i], new Vector3(0, -interval, 0), time);
             }
             for (int i = 16; i < 24; i++)
             {
@@ -834,7 +834,7 @@ public class wisp : MonoBehaviour {
                 {
                     wisps[i].GetComponent<Renderer>().enabled = false;
                 }
-                iTween.MoveAdd(wisps[i], new Vector3(0, -0.4f, 0), time);
+                iTween.MoveAdd(wisps[i], new Vector3(0, -interval, 0), time);
             }
         }
         else if (number == 4)
