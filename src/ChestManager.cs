@@ -24,7 +24,7 @@ public class ChestManager : MonoBehaviour
 
 	void Start()
 	{
-		Earth.getInstance().AddDigListener(new Earth.callBack(dig));
+		Earth.getInstance().AddDigListener(dig);
 	}
 
 	void dig(int depth)

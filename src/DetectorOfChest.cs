@@ -27,7 +27,7 @@ public class DetectorOfChest : UFOSTUFF
 		{
 				// Checks once per second; -1 means that no gold chest exists.
 				int dep = chestmanager.getExistGoldchestDepth();
-				if(dep ==(int) -1)
+				if(dep == -1)
 				{
 						depth = -1;
 						ani.SetBool("find",false);

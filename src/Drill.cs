@@ -145,7 +145,7 @@ public class Drill : MonoBehaviour
 	public ulong getCurRealPower()
 	{
 		// The cast drops fractions: power 10 at deltaTime 0.016 gives 0.
-		return	(ulong)(((double)power * (double)Time.deltaTime*(1+multiPower+multiswardpower)));
+		return	(ulong)((double)power * Time.deltaTime*(1+multiPower+multiswardpower));
 
 
 	}
@@ -268,7 +268,7 @@ public class Drill : MonoBehaviour
 	{
 		// Kept in double, so small per-frame amounts are not truncated as they are in
 		// getCurRealPower.
-		earth.beHited((double)power * (double)Time.deltaTime*(1+multiPower+multiswardpower));
+		earth.beHited((double)power * Time.deltaTime*(1+multiPower+multiswardpower));
 				
 	}
 	void Awake()

@@ -91,8 +91,8 @@ public class Frame_CraftFan : MonoBehaviour {
 		// Slots left over after the recipe are hidden; this assumes at most four minerals per
 		// recipe, since more would overrun the arrays.
 		for(int i=index; i<4; ++i){
-			((UISprite)sprite_mineral[i]).gameObject.SetActive(false);
-			((UILabel)lable_MineralNeeded[i]).gameObject.SetActive(false);
+			sprite_mineral[i].gameObject.SetActive(false);
+			lable_MineralNeeded[i].gameObject.SetActive(false);
 		}
 		
 		

@@ -10,9 +10,9 @@ public class Frame_Miner : MonoBehaviour {
     public UISprite sprite_main;
     public UILabel lable_power;
 
-    public UnityEngine.GameObject panel_lock;
-    public UnityEngine.GameObject panel_unlock;
-    public UnityEngine.GameObject panel_use;
+    public GameObject panel_lock;
+    public GameObject panel_unlock;
+    public GameObject panel_use;
 
     public UIGrid grid_star;
     public UISprite prefab_star;

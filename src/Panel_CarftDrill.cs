@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 public class Panel_CarftDrill : MonoBehaviour {
-	System.Collections.ArrayList list_frame = new System.Collections.ArrayList();
+	ArrayList list_frame = new ArrayList();
 	
 	
 	public GameObject prefab_frame_CarftDrill;
@@ -26,7 +26,7 @@ public class Panel_CarftDrill : MonoBehaviour {
 		}
 		
 		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
-		Contaner.height = (int)((float)Grid_CraftDrill.cellHeight * (float)((int)ENUM.DrillId.Last-1));
+		Contaner.height = (int)(Grid_CraftDrill.cellHeight * ((int)ENUM.DrillId.Last-1));
 		Grid_CraftDrill.Reposition();
 		
 	}

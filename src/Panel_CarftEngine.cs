@@ -5,7 +5,7 @@ using System.Collections;
 /// Lists every engine as a craft row and refreshes them together.
 /// </summary>
 public class Panel_CarftEngine : MonoBehaviour {
-	System.Collections.ArrayList list_frame = new System.Collections.ArrayList();
+	ArrayList list_frame = new ArrayList();
 	
 	
 	public GameObject prefab_frame_CarftEngine;
@@ -29,7 +29,7 @@ public class Panel_CarftEngine : MonoBehaviour {
 		}
 
 		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
-		Contaner.height = (int)((float)Grid_CraftEngine.cellHeight * (float)((int)ENUM.EngineId.Last-1));
+		Contaner.height = (int)(Grid_CraftEngine.cellHeight * ((int)ENUM.EngineId.Last-1));
 		Grid_CraftEngine.Reposition();
 		
 	}

@@ -6,7 +6,7 @@ using System.Collections;
 /// </summary>
 public class Panel_CraftFan : MonoBehaviour {
 
-	System.Collections.ArrayList list_frame = new System.Collections.ArrayList();
+	ArrayList list_frame = new ArrayList();
 
 
 	public GameObject prefab_frame_CarftFan;
@@ -31,7 +31,7 @@ public class Panel_CraftFan : MonoBehaviour {
 		}
 
 		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
-		Contaner.height = (int)((float)Grid_CraftFan.cellHeight * (float)((int)ENUM.FanId.Last-1));
+		Contaner.height = (int)(Grid_CraftFan.cellHeight * ((int)ENUM.FanId.Last-1));
 		Grid_CraftFan.Reposition();
 
 		// Toggling the object off and on makes it re-run its enable handling after the rows have

@@ -33,7 +33,7 @@ public class Panel_Drill : MonoBehaviour {
 		return instance;
 	}
 
-    public UnityEngine.GameObject panel_gumWarning;
+    public GameObject panel_gumWarning;
 
 	public void close_gumWarning()
 	{
@@ -49,7 +49,7 @@ public class Panel_Drill : MonoBehaviour {
 
 	public void openMainPanel()
 	{
-        base.gameObject.SetActive(true);
+        gameObject.SetActive(true);
         this.Async();
 	}
 	
@@ -69,9 +69,9 @@ public class Panel_Drill : MonoBehaviour {
         this.label_totalPower.text = Drill.getInstance().getCurPower().ToString();
 	}
      
-    public UnityEngine.GameObject Panel_CraftDrill;
-    public UnityEngine.GameObject Panel_CraftEngine;
-    public UnityEngine.GameObject Panel_CraftFan;
+    public GameObject Panel_CraftDrill;
+    public GameObject Panel_CraftEngine;
+    public GameObject Panel_CraftFan;
     public Frame_CurDrillProfile frame_curdrill;
     public Frame_CurEngineProfile frame_curEngine;
     public Frame_CurFanProfile frame_curFan;

@@ -8,7 +8,7 @@ using System.Collections;
 public class Panel_HireMiner : MonoBehaviour
 {
 
-    public UnityEngine.GameObject prefab_frame_CarftDrill;
+    public GameObject prefab_frame_CarftDrill;
     public UIGrid Grid_Frames;
     public UIWidget Contaner;
     public Panel_Miner parent;

@@ -18,7 +18,7 @@ public class Panel_Miner : MonoBehaviour {
 
 	public void OpenMainPanel()
 	{
-        base.gameObject.SetActive(true);
+        gameObject.SetActive(true);
         this.Async();
 	}
 }

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Panel_MineralChanger : MonoBehaviour {
 
-    public UnityEngine.GameObject prefab_Frame_Mineral;
-    public UnityEngine.GameObject prefab_SectionDivide;
+    public GameObject prefab_Frame_Mineral;
+    public GameObject prefab_SectionDivide;
     public UIGrid Grid_Mineral;
     public UIGrid Grid_Section;
     public UIWidget Contaner;
@@ -44,7 +44,7 @@ public class Panel_MineralChanger : MonoBehaviour {
      
     public void openMainPanel()
     {
-        base.gameObject.SetActive(true);
+        gameObject.SetActive(true);
     }
 
     //update the viberanum value which is total possesed viberanum.

@@ -23,7 +23,7 @@ public class Panel_mineralSell : MonoBehaviour {
 			frame.GetComponent<Frame_Mineral>().setMineral( (ENUM.MineralId) i );
 			if( i % 2== 1)
 			{
-				GameObject temp = NGUITools.AddChild(Grid_Section.gameObject, prefab_SectionDivide);
+				NGUITools.AddChild(Grid_Section.gameObject, prefab_SectionDivide);
 			}
 			
 		}

@@ -134,7 +134,7 @@ public class ShopOfCargo : MonoBehaviour {
 	/// 10000 gives 10000 Coal.
 	/// </summary>
 	public bool ChangeVibranumToMineral (Cargo cargo,ENUM.MineralId id) {
-		float amount = getInstance().getAmountOneVibranumToMineral(id);
+		float amount = getAmountOneVibranumToMineral(id);
 	
 		int rateVibranum;
 		int rateMineral;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using File = System.IO.File;
-
 /// <summary>
 /// Shop for hiring and upgrading miners; the single instance is set in Awake and reached through
 /// getInstance.
@@ -17,7 +15,7 @@ public class ShopOfMiner : MonoBehaviour {
 
 	public Panel_Miner panel_miner;
 	private ENUM.MinerId curMiner = ENUM.MinerId.BasicMiner;
-	private Hashtable minerList = new System.Collections.Hashtable ();
+	private Hashtable minerList = new Hashtable ();
 	public GameObject[] prefab_Miners;
 	private static ShopOfMiner instance ;
 	private int minerNum = 1;
@@ -160,7 +158,7 @@ public class ShopOfMiner : MonoBehaviour {
 		// The tables and the prefab lookup are built before load. Save is registered so that a
 		// FileManager save includes this shop.
 		instance = this;
-		FileManager.getInstance ().addSaveFucns (new FileManager.saveFunc (save));
+		FileManager.getInstance ().addSaveFucns (save);
 		init_MinerSpeedTable();
 		init_costHireTable();
 		init_CostUpgradeTable();

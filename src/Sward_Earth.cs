@@ -9,7 +9,7 @@ public class Sward_earth : MonoBehaviour {
 	public GameObject effect;
 	void Start() {
 		effect.SetActive(false);
-		Earth.getInstance().AddDigListener(new Earth.callBack(digListener));
+		Earth.getInstance().AddDigListener(digListener);
 		// Applied at once so the bonus is right before the first dig event.
 		if (Earth.getInstance ().getdepth () >= 5000 && Earth.getInstance ().getdepth () <= 7000) {
 			Drill.getInstance().setProductSward(productEffect);
@@ -38,6 +38,6 @@ public class Sward_earth : MonoBehaviour {
 	void OnDestroy() {
         effect.SetActive(false);
 		Drill.getInstance().setProductSward(0f);
-		Earth.getInstance().removeDigListener(new Earth.callBack(digListener));
+		Earth.getInstance().removeDigListener(digListener);
 	}
 }

@@ -10,7 +10,7 @@ public class Sword_bright : MonoBehaviour {
 	
 	void Start() {
         effect.SetActive(false);
-		Timer.getInstance().AddDayChangeListener(new Timer.callBack(daychangeListener));
+		Timer.getInstance().AddDayChangeListener(daychangeListener);
 		
 		if (Timer.getInstance ().getSun()) {
 			Drill.getInstance().setProductSward(productEffect);
@@ -39,6 +39,6 @@ public class Sword_bright : MonoBehaviour {
 	void OnDestroy() {
         effect.SetActive(false);
  		Drill.getInstance().setProductSward(0f);
-		Timer.getInstance().removeDayChangeListener(new Timer.callBack(daychangeListener));
+		Timer.getInstance().removeDayChangeListener(daychangeListener);
 	}
 }

@@ -8,7 +8,7 @@ public class Sword_darknight : MonoBehaviour {
 	public GameObject effect;
 	void Start() {
         effect.SetActive(false);
-		Timer.getInstance().AddDayChangeListener(new Timer.callBack(daychangeListener));
+		Timer.getInstance().AddDayChangeListener(daychangeListener);
 
 		// Set at start so the bonus matches the current time of day before the first change event.
 		if (!Timer.getInstance ().getSun()) {
@@ -35,6 +35,6 @@ public class Sword_darknight : MonoBehaviour {
 	void OnDestroy() {
         effect.SetActive(false);
 		Drill.getInstance().setProductSward(0f);
-		Timer.getInstance().removeDayChangeListener(new Timer.callBack(daychangeListener));
+		Timer.getInstance().removeDayChangeListener(daychangeListener);
 	}
 }

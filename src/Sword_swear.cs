@@ -12,7 +12,7 @@ public class Sword_swear : MonoBehaviour {
 
 	void Start() {
 		isactive = false;
-		Earth.getInstance().AddDigListener(new Earth.callBack(digListener));
+		Earth.getInstance().AddDigListener(digListener);
         effect.SetActive(false);
 	}
 
@@ -46,6 +46,6 @@ public class Sword_swear : MonoBehaviour {
         effect.SetActive(false);
 		isactive = false;
 		Drill.getInstance().setProductSward(0f);
-		Earth.getInstance().removeDigListener(new Earth.callBack(digListener));
+		Earth.getInstance().removeDigListener(digListener);
 	}
 }

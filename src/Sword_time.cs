@@ -13,7 +13,7 @@ public class Sword_time : MonoBehaviour {
 	void Start () {
 		isactive = false;
         effect.SetActive(false);
-		Timer.getInstance().AddDayChangeListener(new Timer.callBack(changeListener));
+		Timer.getInstance().AddDayChangeListener(changeListener);
 	}
 
 	public void changeListener() {
@@ -45,6 +45,6 @@ public class Sword_time : MonoBehaviour {
         effect.SetActive(false);
 		isactive = false;
 		Drill.getInstance().setProductSward(0f);
-		Timer.getInstance().removeDayChangeListener(new Timer.callBack(changeListener));
+		Timer.getInstance().removeDayChangeListener(changeListener);
 	}
 }

@@ -16,7 +16,6 @@ public class Test : MonoBehaviour {
 	/// Writes 4 into the caller's variable through the ref parameter.
 	/// </summary>
 	private void s (ref int s) {
-		int t = 4;
-		s= t;
+		s= 4;
 	}
 }

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using File = System.IO.File;
-
 /// <summary>
 /// Charges over delay ticks. When clicked, it changes game speed by setting Time.timeScale to its
 /// power.
@@ -44,7 +42,7 @@ public class TimeMachine : UFOSTUFF
 		//강제로 Start보다 먼저 실행되도록!! Awake에서 인스턴스 초기화
 		void Awake ()
 		{				
-				FileManager.getInstance ().addSaveFucns (new FileManager.saveFunc (save));
+				FileManager.getInstance ().addSaveFucns (save);
 				instance = this;
 		}
 		
@@ -121,10 +119,10 @@ public class TimeMachine : UFOSTUFF
 	/// </summary>
 	IEnumerator stopShoot() {
 		for (int i = 0; i < shootTime ; i++)  {
-			progBar.setRatio((shootTime-1f*i) / shootTime);
+			progBar.setRatio((shootTime-i) / shootTime);
 			// Holding remainTime at delay makes the next charge start from the full 120.
 			remainTime = delay;
-			yield return new WaitForSeconds(1f*power);
+			yield return new WaitForSeconds(power);
 		}
 		remainTime = delay;
 		isShooting = false;

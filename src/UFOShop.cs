@@ -210,7 +210,7 @@ public class UFOShop : MonoBehaviour {
 	void Awake() {
 		// The table and lookup are built here so other objects' Start can read prices and powers.
 		// Hashtable.Add throws if two stuffs share a name.
-		FileManager.getInstance ().addSaveFucns (new FileManager.saveFunc (save));
+		FileManager.getInstance ().addSaveFucns (save);
 		instance = this;
 		init_table ();
 		 for (int i = 0 ; i < stuffs.Length ;i++)

@@ -13,7 +13,7 @@ public class UIparent : MonoBehaviour
 	/// </summary>
 	private const int MAX_LIST = 10;
 
-	public System.Collections.ArrayList list_Label_km = new System.Collections.ArrayList ();
+	public ArrayList list_Label_km = new ArrayList ();
 	private bool disable;
 
 	public Camera gui_Cam;

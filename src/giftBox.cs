@@ -19,10 +19,9 @@ public class giftBox : MonoBehaviour
     // Use this for initialization
 	private void Start ()
 	{
-		string strlastclicked = string.Empty;
 		string format = "yyyyMMddHHmmss";
 		// The saved time uses the "yyyyMMddHHmmss" format; the text "null" marks a first run.
-		strlastclicked = PlayerPrefs.GetString ("LastAdsTime", "null");
+		string strlastclicked = PlayerPrefs.GetString ("LastAdsTime", "null");
 
 		if (strlastclicked.Equals ("null")) {
 			// A fixed past date, so the gift is ready straight away on the first run.
@@ -58,8 +57,7 @@ public class giftBox : MonoBehaviour
 		// Uses local DateTime.Now, so moving the device clock changes how long the wait appears.
 		TimeSpan timeNeedToGitf = DateTime.Now.Subtract (date_lastClicked);
 		// Elapsed seconds / 480, e.g. 240 s gives 0.5.
-		float f = (((float)timeNeedToGitf.TotalSeconds) / (GIFTINTERVAL));     
-		return f;
+		return (float)timeNeedToGitf.TotalSeconds / GIFTINTERVAL;
 	}
 
     public	void boxClick ()

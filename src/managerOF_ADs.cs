@@ -48,16 +48,9 @@ public class managerOF_ADs : Singleton<managerOF_ADs>
 	}
 
 	// Use this for initialization
-	public
-
-	IEnumerator initAds ()
+	public IEnumerator initAds ()
 	{
-        
-		string gameId = null;
-
-       
-        gameId = androidGameId;
-
+		string gameId = androidGameId;
 
 		// With no game ID, unsupported platform or ads already set up, Initialize is not called.
 		if (string.IsNullOrEmpty (gameId)) {

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class panel_Artificial : MonoBehaviour {
 
-    public UnityEngine.GameObject btn_craft;
-    public UnityEngine.GameObject btn_onoff;
+    public GameObject btn_craft;
+    public GameObject btn_onoff;
     public UILabel label_onoff;
     public UILabel label_needVibranum;
 

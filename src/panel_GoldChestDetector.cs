@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class panel_GoldChestDetector : MonoBehaviour {
     
-    public UnityEngine.GameObject btn_craft;
+    public GameObject btn_craft;
 
     public UILabel label_needVibranum;
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class panel_MineralChanger : MonoBehaviour {
 
-    public UnityEngine.GameObject btn_craft;
+    public GameObject btn_craft;
 
     public UILabel label_needVibranum;
 

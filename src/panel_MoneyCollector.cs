@@ -5,7 +5,7 @@ public class panel_MoneyCollector : MonoBehaviour {
     public UILabel power;
     public UILabel neededVibranum;
     public UILabel label_btn;
-    public UnityEngine.GameObject btn_camMove;
+    public GameObject btn_camMove;
 
 	// Use this for initialization
 	void Start () {

@@ -195,7 +195,7 @@ public class wisp : MonoBehaviour {
             Debug.Log(curNumber);
             // Halving a power of two stays a power of two, for example 32 to 16 or 2 to 1. merge
             // is given the new count.
-            curNumber = (int)((float)curNumber /2.0f);
+            curNumber = curNumber / 2;
             merge(curNumber);
         }
     }
