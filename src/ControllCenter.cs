@@ -689,9 +689,9 @@ public class ControllCenter:MonoBehaviour
 	/// <summary>
 	/// No bounds check; a number outside 0 to 99 throws.
 	/// </summary>
-	public StateofQuest getQuestState(int queastnum)
+	public StateofQuest getQuestState(int questNum)
 	{
-		return questState[queastnum];
+		return questState[questNum];
 	}
 	public string getQuestTitle(int questNum)
 	{

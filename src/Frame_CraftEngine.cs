@@ -125,11 +125,11 @@ public class Frame_CraftEngine : MonoBehaviour {
 			ENUM.DrillId drillId = (ENUM.DrillId) System.Enum.Parse( typeof (ENUM.DrillId) , searchId_Drill);
 			ENUM.EngineId engineId = (ENUM.EngineId) System.Enum.Parse( typeof (ENUM.EngineId) , searchId_Engine );
 			
-			ENUM.StateOfPurchase one = ShopOfDrill.getInstance().getFanPurchaseState(fanId);
-			ENUM.StateOfPurchase two = ShopOfDrill.getInstance().getDrillPurchaseState(drillId);
-			ENUM.StateOfPurchase three = ShopOfDrill.getInstance().getEnginePurchaseState(engineId);
+			ENUM.StateOfPurchase fanState = ShopOfDrill.getInstance().getFanPurchaseState(fanId);
+			ENUM.StateOfPurchase drillState = ShopOfDrill.getInstance().getDrillPurchaseState(drillId);
+			ENUM.StateOfPurchase engineState = ShopOfDrill.getInstance().getEnginePurchaseState(engineId);
 			
-			if( one == ENUM.StateOfPurchase.Have && two ==ENUM.StateOfPurchase.Have &&three ==ENUM.StateOfPurchase.Have )
+			if( fanState == ENUM.StateOfPurchase.Have && drillState ==ENUM.StateOfPurchase.Have &&engineState ==ENUM.StateOfPurchase.Have )
 			{ 
 				
 				Drill.getInstance().equipEngine( engineId ); 

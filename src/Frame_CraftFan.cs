@@ -137,13 +137,13 @@ public class Frame_CraftFan : MonoBehaviour {
 			
 			ENUM.EngineId tmpEngineId = (ENUM.EngineId)System.Enum.Parse(typeof(ENUM.EngineId), engineName); 
 			
-			ENUM.StateOfPurchase getState = ShopOfDrill.getInstance().getFanPurchaseState(tmpFanId);
-			ENUM.StateOfPurchase getState2 = ShopOfDrill.getInstance().getDrillPurchaseState(tmpDrillId);
-			ENUM.StateOfPurchase getState3 = ShopOfDrill.getInstance().getEnginePurchaseState(tmpEngineId);
+			ENUM.StateOfPurchase fanState = ShopOfDrill.getInstance().getFanPurchaseState(tmpFanId);
+			ENUM.StateOfPurchase drillState = ShopOfDrill.getInstance().getDrillPurchaseState(tmpDrillId);
+			ENUM.StateOfPurchase engineState = ShopOfDrill.getInstance().getEnginePurchaseState(tmpEngineId);
 			
-			if(getState == ENUM.StateOfPurchase.Have
-			   && getState2 == ENUM.StateOfPurchase.Have
-			   && getState3 == ENUM.StateOfPurchase.Have){
+			if(fanState == ENUM.StateOfPurchase.Have
+			   && drillState == ENUM.StateOfPurchase.Have
+			   && engineState == ENUM.StateOfPurchase.Have){
 				//OK
 				Drill.getInstance().equipEngine(tmpEngineId);
 				Drill.getInstance().equipDrill(tmpDrillId);

@@ -24,15 +24,15 @@ public class Frame_CurEngineProfile : MonoBehaviour {
 		
 		sprite_main.spriteName = curEngineId.ToString();
 
-		float tmp = ShopOfDrill.getInstance().getEngineBuster(curEngineId);
+		float boost = ShopOfDrill.getInstance().getEngineBuster(curEngineId);
 		
 		// A boost of exactly 1 means no boost, so the badge is hidden; other values show one
 		// decimal, for example 1.5.
-		if(tmp == 1f){
+		if(boost == 1f){
 			buster.SetActive(false);
 		}else{
 			buster.SetActive(true);
-			label_buster.text = tmp.ToString("N1");
+			label_buster.text = boost.ToString("N1");
 		}
 	}
 }

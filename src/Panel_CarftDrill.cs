@@ -18,11 +18,11 @@ public class Panel_CarftDrill : MonoBehaviour {
 		
 		// Id 0 is skipped, so size minus one rows are created.
 		for(int i=1; i<(int)ENUM.DrillId.Last; ++i){
-			GameObject tmpFanFrame = NGUITools.AddChild(Grid_CraftDrill.gameObject, prefab_frame_CarftDrill);
-			tmpFanFrame.GetComponent<Frame_CraftDrill>().setFrame(
+			GameObject tmpDrillFrame = NGUITools.AddChild(Grid_CraftDrill.gameObject, prefab_frame_CarftDrill);
+			tmpDrillFrame.GetComponent<Frame_CraftDrill>().setFrame(
 				ShopOfDrill.getInstance().getDrillPurchaseState((ENUM.DrillId)i), 
 				(ENUM.DrillId)i, parent);
-			list_frame.Add(tmpFanFrame);
+			list_frame.Add(tmpDrillFrame);
 		}
 		
 		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
@@ -34,8 +34,8 @@ public class Panel_CarftDrill : MonoBehaviour {
 	public void Async(){
 		for(int i=0; i< list_frame.Count; ++i){
 			
-			GameObject tmpFanFrame = (GameObject)list_frame[i];
-			tmpFanFrame.GetComponent<Frame_CraftDrill>().Async();
+			GameObject tmpDrillFrame = (GameObject)list_frame[i];
+			tmpDrillFrame.GetComponent<Frame_CraftDrill>().Async();
 			
 		}
 	}

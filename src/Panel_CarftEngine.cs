@@ -21,11 +21,11 @@ public class Panel_CarftEngine : MonoBehaviour {
 		
 		// Id 0 is skipped, so size minus one rows are created.
 		for(int i=1; i<(int)ENUM.EngineId.Last; ++i){
-			GameObject tmpFanFrame = NGUITools.AddChild(Grid_CraftEngine.gameObject, prefab_frame_CarftEngine);
-			tmpFanFrame.GetComponent<Frame_CraftEngine>().setFrame(
+			GameObject tmpEngineFrame = NGUITools.AddChild(Grid_CraftEngine.gameObject, prefab_frame_CarftEngine);
+			tmpEngineFrame.GetComponent<Frame_CraftEngine>().setFrame(
 				ShopOfDrill.getInstance().getEnginePurchaseState((ENUM.EngineId)i), 
 				(ENUM.EngineId)i, parent);
-			list_frame.Add(tmpFanFrame);
+			list_frame.Add(tmpEngineFrame);
 		}
 
 		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
@@ -37,8 +37,8 @@ public class Panel_CarftEngine : MonoBehaviour {
 	public void Async(){
 		for(int i=0; i< list_frame.Count; ++i){
 			
-			GameObject tmpFanFrame = (GameObject)list_frame[i];
-			tmpFanFrame.GetComponent<Frame_CraftEngine>().Async();
+			GameObject tmpEngineFrame = (GameObject)list_frame[i];
+			tmpEngineFrame.GetComponent<Frame_CraftEngine>().Async();
 			
 		}
 	}

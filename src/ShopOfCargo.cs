@@ -63,9 +63,9 @@ public class ShopOfCargo : MonoBehaviour {
 	/// </summary>
 	public void sellMineral(ENUM.MineralId id,Cargo cargo) {
 		
-		ulong v = cargo.unloadMineral(id,cargo.getMineralAmount(id));
-		// v is unsigned, so this fires only when nothing was unloaded.
-		if(v <= 0) {
+		ulong sold = cargo.unloadMineral(id,cargo.getMineralAmount(id));
+		// sold is unsigned, so this fires only when nothing was unloaded.
+		if(sold <= 0) {
 			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 			return;
 		}
@@ -76,7 +76,7 @@ public class ShopOfCargo : MonoBehaviour {
 		if(TradeLicense.getInstance() != null) {
 			power = (ulong)TradeLicense.getInstance().getPower();
 		}
-		cargo.moneyIncrease((TABLE_MINERALCOST[(int)id] * v)* power);
+		cargo.moneyIncrease((TABLE_MINERALCOST[(int)id] * sold)* power);
 	}
 	
 	/// <summary>

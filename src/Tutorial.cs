@@ -4,7 +4,7 @@ using System.Collections;
 public class Tutorial : MonoBehaviour {
 	public GameObject[] tutorials;
 	private bool isStart;
-	int t;
+	int page;
 
 	// Use this for initialization
 	void Start () 
@@ -37,7 +37,7 @@ public class Tutorial : MonoBehaviour {
 		// Pauses the game. Pages advance only through next, because scaled waits never finish at
 		// scale 0.
 		Time.timeScale = 0;
-		tutoVisible(t++);
+		tutoVisible(page++);
 	}
 
 	void tutoVisible(int n) {
@@ -51,9 +51,9 @@ public class Tutorial : MonoBehaviour {
 		// Clicks before the tutorial has started are ignored.
 		if (!isStart)
 			return;
-		// next shows tutorials[t] and then increments t. Once t reaches the page count, the next
-		// call restores time and UI and saves.
-		if (t == tutorials.Length) {
+		// next shows tutorials[page] and then increments page. Once page reaches the page count,
+		// the next call restores time and UI and saves.
+		if (page == tutorials.Length) {
 			Time.timeScale = 1;
 			Scrolling.getInstance().scrollingAble();
 			UIparent.getInstance().panel_able();
@@ -63,7 +63,7 @@ public class Tutorial : MonoBehaviour {
 			FileManager.getInstance().save();
 			return;
 		}
-		tutoVisible(t++);
+		tutoVisible(page++);
 
 	}
 

@@ -6,7 +6,7 @@ public class gameTest : MonoBehaviour
 
 	private ulong[] startamount = new ulong[100];
 	private int waitTime = 3000;
-	private string tt = string.Empty;
+	private string rates = string.Empty;
 
 	// Use this for initialization
 	private void Start ()
@@ -25,7 +25,7 @@ public class gameTest : MonoBehaviour
 
 	/// <summary>
 	/// Takes a snapshot of minerals 1 to 26, waits waitTime seconds, then stores per-second rates
-	/// in tt for seespeed.
+	/// in rates for seespeed.
 	/// </summary>
 	IEnumerator startTest ()
 	{
@@ -39,15 +39,15 @@ public class gameTest : MonoBehaviour
 
 		yield return new WaitForSeconds (waitTime);
 		Debug.Log ("초당 습등률");
-		ulong t = 0;
+		ulong gained = 0;
 		for (int i = 1; i < (int)ENUM.MineralId.Last; i++) {
 			// ulong subtraction; if an amount fell during the wait, the value wraps around to a
 			// very large number.
-			t = Cargo.getInstance ().getMineralAmount ((ENUM.MineralId)i) - startamount [i];
+			gained = Cargo.getInstance ().getMineralAmount ((ENUM.MineralId)i) - startamount [i];
 
 			// Divides by waitTime seconds, e.g. 6000 gained over 3000 s gives 2 per second.
-			double velo = (double)t / (double)waitTime;
-			tt += ((ENUM.MineralId)i).ToString () + " : " + velo + "\n";
+			double velo = (double)gained / (double)waitTime;
+			rates += ((ENUM.MineralId)i).ToString () + " : " + velo + "\n";
 		}
 
 	}
@@ -57,7 +57,7 @@ public class gameTest : MonoBehaviour
 
 	public void seespeed ()
 	{
-		AndroidManager.getInstance.toast (tt);
+		AndroidManager.getInstance.toast (rates);
 	}
 
 

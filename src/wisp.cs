@@ -7,7 +7,7 @@ public class wisp : MonoBehaviour {
     private const float time = 2.8f;
     private const float remainTimeToProliferation_max = 300f;
     private const float collectspeed = 0.2f;
-    private const float t = 3.5f;
+    private const float offsetBelowDepth = 3.5f;
     private const int decreaseTime = 180;
 
     public GameObject wispsP;
@@ -91,8 +91,8 @@ public class wisp : MonoBehaviour {
         cargo = Cargo.getInstance();
         earth = Earth.getInstance();
 
-        // The swarm starts at -depth*3 - curNumber, while Update's target is -depth*3 - t. Update
-        // then eases it from this start to that target.
+        // The swarm starts at -depth*3 - curNumber, while Update's target is
+        // -depth*3 - offsetBelowDepth. Update then eases it from this start to that target.
         transform.position = 
             new Vector3(transform.position.x, (-earth.getdepth() * ENUM.Unit.DEPTHUNIT) - count, transform.position.z);
 
@@ -121,17 +121,17 @@ public class wisp : MonoBehaviour {
         // gives 0.8 per second. Level 3 with 4 wisps gives 1.2 * 4 * 0.2 = 0.96 per second.
         unobtanium += ((level - 1f) * upgradeSpeedUnit + 1.0f) * curNumber * Time.deltaTime * collectspeed;
 
-        // Above the target (-depth*3 - t) the swarm moves down by a share of the remaining gap
-        // each frame. At 2 per second and 60 fps, a 1.0 gap shrinks by about 0.033 in the first
-        // frame. At or below the target, it snaps straight to it.
-        if (this.transform.position.y + (earth.getdepth() * ENUM.Unit.DEPTHUNIT + t) > 0.05f)
+        // Above the target (-depth*3 - offsetBelowDepth) the swarm moves down by a share of the
+        // remaining gap each frame. At 2 per second and 60 fps, a 1.0 gap shrinks by about 0.033
+        // in the first frame. At or below the target, it snaps straight to it.
+        if (this.transform.position.y + (earth.getdepth() * ENUM.Unit.DEPTHUNIT + offsetBelowDepth) > 0.05f)
         {
             this.transform.Translate(
-                new Vector3(0f, -(transform.position.y + (earth.getdepth() * ENUM.Unit.DEPTHUNIT) + t) * Time.deltaTime * 2f, 0f));
+                new Vector3(0f, -(transform.position.y + (earth.getdepth() * ENUM.Unit.DEPTHUNIT) + offsetBelowDepth) * Time.deltaTime * 2f, 0f));
         }
         else
         {
-            this.transform.position = new Vector3(transform.position.x, (-earth.getdepth() * ENUM.Unit.DEPTHUNIT) - t, transform.position.z);
+            this.transform.position = new Vector3(transform.position.x, (-earth.getdepth() * ENUM.Unit.DEPTHUNIT) - offsetBelowDepth, transform.position.z);
         }
 	}
 
