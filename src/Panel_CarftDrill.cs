@@ -16,7 +16,7 @@ public class Panel_CarftDrill : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// Id 0 is skipped, so size minus one rows are created.
+		// Id 0 is skipped, so Last minus one rows are created.
 		for(int i=1; i<(int)ENUM.DrillId.Last; ++i){
 			GameObject tmpDrillFrame = NGUITools.AddChild(Grid_CraftDrill.gameObject, prefab_frame_CarftDrill);
 			tmpDrillFrame.GetComponent<Frame_CraftDrill>().setFrame(
@@ -25,7 +25,7 @@ public class Panel_CarftDrill : MonoBehaviour {
 			list_frame.Add(tmpDrillFrame);
 		}
 		
-		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
+		// Height covers all rows: with Last 6 and cellHeight 100 this gives 500.
 		Contaner.height = (int)(Grid_CraftDrill.cellHeight * ((int)ENUM.DrillId.Last-1));
 		Grid_CraftDrill.Reposition();
 		

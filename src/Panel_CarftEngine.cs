@@ -19,7 +19,7 @@ public class Panel_CarftEngine : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		// Id 0 is skipped, so size minus one rows are created.
+		// Id 0 is skipped, so Last minus one rows are created.
 		for(int i=1; i<(int)ENUM.EngineId.Last; ++i){
 			GameObject tmpEngineFrame = NGUITools.AddChild(Grid_CraftEngine.gameObject, prefab_frame_CarftEngine);
 			tmpEngineFrame.GetComponent<Frame_CraftEngine>().setFrame(
@@ -28,7 +28,7 @@ public class Panel_CarftEngine : MonoBehaviour {
 			list_frame.Add(tmpEngineFrame);
 		}
 
-		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
+		// Height covers all rows: with Last 6 and cellHeight 100 this gives 500.
 		Contaner.height = (int)(Grid_CraftEngine.cellHeight * ((int)ENUM.EngineId.Last-1));
 		Grid_CraftEngine.Reposition();
 		

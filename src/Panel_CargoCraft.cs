@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Builds one craft frame per cargo id from 1 up to Max-1; id 0 is skipped.
+/// Builds one craft frame per cargo id from 1 up to Last-1; id 0 is skipped.
 /// </summary>
 public class Panel_CargoCraft : MonoBehaviour {
 

@@ -21,7 +21,7 @@ public class Panel_CraftFan : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Id 0 is skipped, so size minus one rows are created.
+		// Id 0 is skipped, so Last minus one rows are created.
 		for(int i=1; i<(int)ENUM.FanId.Last; ++i){
 			GameObject tmpFanFrame = NGUITools.AddChild(Grid_CraftFan.gameObject, prefab_frame_CarftFan);
 			tmpFanFrame.GetComponent<Frame_CraftFan>().setFrame(
@@ -30,7 +30,7 @@ public class Panel_CraftFan : MonoBehaviour {
 			list_frame.Add(tmpFanFrame);
 		}
 
-		// Height covers all rows: with size 6 and cellHeight 100 this gives 500.
+		// Height covers all rows: with Last 6 and cellHeight 100 this gives 500.
 		Contaner.height = (int)(Grid_CraftFan.cellHeight * ((int)ENUM.FanId.Last-1));
 		Grid_CraftFan.Reposition();
 

@@ -30,15 +30,15 @@ public class Panel_HireMiner : MonoBehaviour
     void Start()
     {
 
-        // With fewer than ten hired the range includes present_lastMiner. Id 1 starts as Have and
-        // all others as Lock.
+        // With fewer than ten hired the range includes present_lastMiner. BasicMiner starts as Have
+        // and all others as Lock.
         if (ShopOfMiner.getInstance().getHiredMinerNumber() < 10)
         {
             for (int i = (int)this.present_startMiner; i <= (int)this.present_lastMiner; i++)
             {
                 GameObject go = NGUITools.AddChild(Grid_Frames.gameObject, prefab_frame_CarftDrill);
                 frame_MinerList.Add(go.GetComponent<Frame_Miner>());
-                if (i == 1)
+                if (i == (int)ENUM.MinerId.BasicMiner)
                     go.GetComponent<Frame_Miner>().setFrame(ENUM.StateOfPurchase.Have, (ENUM.MinerId)i, parent);
                 else
                     go.GetComponent<Frame_Miner>().setFrame(ENUM.StateOfPurchase.Lock, (ENUM.MinerId)i, parent);

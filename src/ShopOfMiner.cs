@@ -178,17 +178,17 @@ public class ShopOfMiner : MonoBehaviour {
 			minerList.Add (prefab_Miners[i].GetComponent<NameTagMiner>().id.ToString(),prefab_Miners[i]);
 	}
 	private void init_MinerSpeedTable(){
-		TABLE_MINERSPEED[1 ] = 1.0f;
-		TABLE_MINERSPEED[2 ] = 1.5f;
-		TABLE_MINERSPEED[3 ] = 2f;
-		TABLE_MINERSPEED[4 ] = 3.5f;
-		TABLE_MINERSPEED[5 ] = 4f;
-		TABLE_MINERSPEED[6 ] = 4.5f;
-		TABLE_MINERSPEED[7 ] = 5f;
-		TABLE_MINERSPEED[8 ] = 5.5f;
-		TABLE_MINERSPEED[9 ] = 6f;
-		TABLE_MINERSPEED[10] = 6.5f;
-		TABLE_MINERSPEED[11] = 7f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.BasicMiner] = 1.0f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.Shovel] = 1.5f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.GoldenHammer] = 2f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.Drill] = 3.5f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.GreyDrill] = 4f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.SmallExcavator] = 4.5f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.LagerExcavator] = 5f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.SuperMiner] = 5.5f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.Cyborg] = 6f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.Alien] = 6.5f;
+		TABLE_MINERSPEED[(int)ENUM.MinerId.Demon] = 7f;
 	}
 	
 	private void init_costHireTable() {
@@ -208,17 +208,17 @@ public class ShopOfMiner : MonoBehaviour {
 	}
 	
 	private void init_CostUpgradeTable() {
-		TABLE_UPGRADECOST[1 ] = 0;
-		TABLE_UPGRADECOST[2 ] = 10000000;
-		TABLE_UPGRADECOST[3 ] = 50000000;
-		TABLE_UPGRADECOST[4 ] = 200000000;
-		TABLE_UPGRADECOST[5 ] = 1000000000;
-		TABLE_UPGRADECOST[6 ] = 6000000000;
-		TABLE_UPGRADECOST[7 ] = 40000000000;
-		TABLE_UPGRADECOST[8 ] = 5000;
-		TABLE_UPGRADECOST[9 ] = 7000;
-		TABLE_UPGRADECOST[10] = 8000;
-		TABLE_UPGRADECOST[11] = 9000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.BasicMiner] = 0;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.Shovel] = 10000000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.GoldenHammer] = 50000000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.Drill] = 200000000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.GreyDrill] = 1000000000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.SmallExcavator] = 6000000000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.LagerExcavator] = 40000000000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.SuperMiner] = 5000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.Cyborg] = 7000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.Alien] = 8000;
+		TABLE_UPGRADECOST[(int)ENUM.MinerId.Demon] = 9000;
 	}
 	#endregion
 }
