@@ -106,10 +106,6 @@ public class Cargo : MonoBehaviour {
 	public ENUM.CargoId getCurCargo() {
 		return curCargo;
 	}
-
-	public ENUM.CargoId curId() {
-		return getCurCargo();
-	}
 	#endregion
 
 	#region saveload

@@ -150,7 +150,7 @@ public class Frame_CraftCargo : MonoBehaviour {
 			
 			// Compares by enum order: any cargo at or below the equipped one shows the in-use
 			// label instead of the equip button.
-			if(Cargo.getInstance().curId() >= id){
+			if(Cargo.getInstance().getCurCargo() >= id){
 				this.label_use.SetActive(true);
 				btn_equip.SetActive(false);
 				}

@@ -26,10 +26,10 @@ public class Frame_CurCargoProfile : MonoBehaviour {
 	
 	public void Async()
 	{
-		ENUM.CargoId temp = Cargo.getInstance().getCurCargo() ;
+		ENUM.CargoId curCargoId = Cargo.getInstance().getCurCargo() ;
 	
-		sprite.spriteName = temp.ToString();
-		lable_name.text = ShopOfCargo.getInstance().getNameOfKorea(temp);
-		lable_MaxCapacity.text = ShopOfCargo.getInstance().getCargo_MaxCapacity(temp).ToString();
+		sprite.spriteName = curCargoId.ToString();
+		lable_name.text = ShopOfCargo.getInstance().getNameOfKorea(curCargoId);
+		lable_MaxCapacity.text = ShopOfCargo.getInstance().getCargo_MaxCapacity(curCargoId).ToString();
 	}
 }

@@ -358,7 +358,7 @@ public class ShopOfCargo : MonoBehaviour {
 	/// </summary>
 	public static string getKoreaNameOfMineral(ENUM.MineralId id) {
 		
-		if(id==0)
+		if(id==ENUM.MineralId.none)
 			return "none";
 		return mineralKoreaName[(int)id];
 	}

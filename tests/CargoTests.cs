@@ -62,7 +62,7 @@ public class CargoTests : GameTest
 	{
 		Do("press UI OpenCargoPanel");
 		Do("press panel_cargo openPanel_CargoCraft");
-		Assert.Equal(ENUM.CargoId.BOX_SMALL, cargo.curId());
+		Assert.Equal(ENUM.CargoId.BOX_SMALL, cargo.getCurCargo());
 
 		Do("press " + CRAFT + " Unlock");
 		Assert.Equal("fail", lastSound);
