@@ -110,8 +110,8 @@ public class Frame_CraftDrill : MonoBehaviour {
 	public void eauipDrill(){
 		
 		// Ids from SwordDrill_swear upward are set parts whose names hold a suffix after an
-		// underscore; the matching drill, fan and engine share it. Enum.Parse throws if any of the three names is
-		// missing.
+		// underscore; the matching drill, fan and engine share it. Enum.Parse throws if any of the
+		// three names is missing.
 		if(id >= ENUM.DrillId.SwordDrill_swear)
 		{
 			string str = id.ToString();
